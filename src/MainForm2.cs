@@ -1,0 +1,734 @@
+using System;
+using System.IO;
+using System.Text;
+using System.Threading;
+using System.Diagnostics;
+using System.ComponentModel;
+using System.Management;
+using System.Windows.Forms;
+using Selralix.Controls;
+using Selralix.Utils;
+using Action = Selralix.Controls.Action;
+
+namespace CallZap
+{
+	public class MainForm2 : Form
+	{
+		private const int WM_WTSSESSION_CHANGE = 0x2B1;
+		private const int WTS_CONSOLE_CONNECT = 1;
+		private const int WTS_SESSION_LOCK = 7;
+		private const int WTS_SESSION_UNLOCK = 8;
+
+		private NotifyIcon    notifyIcon1;
+		private ContextMenu    contextMenu1;
+		private MenuItem    menuItem1;
+		private MenuItem    menuItem4;
+		private MenuItem    menuItem5;
+		private MenuItem    menuItem6;
+		private MenuItem    menuItem9;
+		private System.ComponentModel.IContainer components;
+
+		private ActionList m_actionList;	
+		private Action m_actSetup;
+		private Action m_actVisible;
+		private Action m_actExit;
+
+		public bool stopping = false;
+		public bool paused = false;
+		public bool monitoring = false;
+		public TaskbarNotifier taskbarNotifier;
+		public string primaryLabel ="";
+        public string secondaryLabel = "";
+
+		public event StatusChangeDelegate StatusChanged;
+		private Action actLog;
+		private System.Windows.Forms.MenuItem mnuLoad;
+		private CommPort m_CommPort;
+		private Thread dThread;
+		private int m_CallCount;
+		private int m_DeviceOpens = 0;
+		private StringList LogMsgs;
+		private bool wasPaused;
+		private int sessionId;
+		private MenuItem menuItem2;
+		private Action actEnable;
+		private MenuItem menuItem3;
+		private Action actUpdate;
+		private MenuItem menuItem7;
+		private Status m_Status;
+		public static MainForm2 Instance;
+		private static MainForm3 logForm;
+		private string[] ports;
+		public static bool IsTrial = true;
+		public static string ProductTag = "ZapCallerID";
+
+		public Status CurrentStatus
+		{
+			get
+			{
+				return m_Status;
+			}
+			set
+			{
+				m_Status = value;
+				notifyIcon1.Text = m_Status.Message;
+				if (StatusChanged != null)
+				{
+					StatusChanged(m_Status);
+				}
+			}
+		}
+
+		private bool SupportsSessionNotification
+		{
+			get
+			{
+				return Environment.OSVersion.Platform == PlatformID.Win32NT && (Environment.OSVersion.Version.Major == 5 && Environment.OSVersion.Version.Minor > 0);
+			}
+		}
+
+		public bool Stopping
+		{
+			get
+			{
+				return stopping;
+			}
+			set
+			{
+				lock (this)
+				{
+					stopping = value;
+				}
+			}
+		}
+
+		public bool Paused
+		{
+			get
+			{
+				return paused;
+			}
+			set
+			{
+				lock (this)
+				{
+					paused = value;
+				}
+			}
+		}
+
+		public bool Monitoring
+		{
+			get
+			{
+				return monitoring;
+			}
+			set
+			{
+				lock (this)
+				{
+					monitoring = value;
+				}
+			}
+		}
+
+		~MainForm2()
+		{
+			if (SupportsSessionNotification)
+			{
+				Win32.WTSUnRegisterSessionNotification(base.Handle);
+			}
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		[STAThread]
+		private static void Main()
+		{
+			Application.EnableVisualStyles();
+			Application.DoEvents();
+			string key = SellerActivation.GetStoredKey();
+			if (SellerActivation.ActivateSerial(key))
+			{
+				IsTrial = false;
+			}
+			else if (TrialLicense.GetRemainingDays(15) <= 0)
+			{
+				MainForm nag = new MainForm();
+				if (nag.ShowDialog() != DialogResult.OK)
+				{
+					return;
+				}
+				IsTrial = false;
+			}
+			Instance = new MainForm2();
+			Application.Run(Instance);
+		}
+
+		protected override void WndProc(ref Message m)
+		{
+			if (m.Msg == WM_WTSSESSION_CHANGE)
+			{
+				int reason = m.WParam.ToInt32();
+				this.WriteLog("" + reason.ToString());
+				if (this.SupportsSessionNotification && Win32.WTSGetActiveConsoleSessionId() == this.sessionId)
+				{
+					if (m.WParam.ToInt32() == WTS_SESSION_LOCK)
+					{
+						this.WriteLog("");
+						this.wasPaused = Instance.Paused;
+						Instance.Paused = true;
+					}
+					else if (m.WParam.ToInt32() == WTS_SESSION_UNLOCK || m.WParam.ToInt32() == WTS_CONSOLE_CONNECT)
+					{
+						this.WriteLog("");
+						Instance.Paused = this.wasPaused;
+					}
+				}
+			}
+			base.WndProc(ref m);
+		}
+
+		private void Form1_Load(object sender, System.EventArgs e)
+		{
+			this.dThread = new System.Threading.Thread(new ThreadStart(this.Run));
+			this.dThread.Start();
+			TrimLog(1000);
+		}
+		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		{
+			this.Stopping = true;
+		}
+		private bool DeviceIsOpen(int portNum)
+		{
+			try
+			{
+				if (this.m_CommPort.Open(portNum))
+				{
+					this.WriteLog("CHK PortNum " + portNum);
+					this.m_CommPort.Write("");
+					StringList sl = this.m_CommPort.GetMsg();
+					this.WriteLog(sl);
+					if (sl.Contains("OK"))
+					{
+						this.m_CommPort.Write(Config.Instance.CIDInit + "),w:5;");
+						StringList sl1 = this.m_CommPort.GetMsg();
+						this.WriteLog(sl1);
+						if (sl1.Contains("OK"))
+						{
+							this.WriteLog("");
+							return true;
+						}
+						for (int i=0;i < this.ports.Length;i++)
+						{
+							this.m_CommPort.Write(this.ports[i] + "ATH0\r");
+							sl = this.m_CommPort.GetMsg();
+							WriteLog(sl);
+							if (sl.Contains("OK"))
+							{ 
+								Config.Instance.CIDInit = this.ports[i];
+								this.WriteLog("Port matched:");
+								return true;
+							}
+						}
+					}
+				}
+			}
+			catch
+			{
+			}
+			this.m_CommPort.Close();
+			this.WriteLog("Cannot open port " + portNum);
+			return false;
+		}
+		private bool TryOpenCIDPort()
+		{
+			this.CurrentStatus = new Status("Searching for caller id device...");
+
+			if (Config.Instance.ManualPort)
+			{
+				bool flag1 = this.DeviceIsOpen(Config.Instance.Port);
+				if (flag1)
+				{
+					return true;
+				}
+				return false;
+			}
+
+			ManagementObjectSearcher s = new ManagementObjectSearcher("Select * from Win32_POTSModem");
+			ManagementObjectCollection of = s.Get();
+			ManagementObjectCollection.ManagementObjectEnumerator m =	of.GetEnumerator();
+			try
+			{
+				while (m.MoveNext())
+				{
+					ManagementObject mo= (ManagementObject)m.Current;
+					try
+					{
+						string modemString,modemDesc;
+						modemString = mo["Name"].ToString();
+						this.WriteLog(modemString + "" + mo["Description"].ToString());
+						modemDesc = mo["Description"].ToString();
+						int port = Convert.ToInt32(modemDesc.Substring(3, 1));
+						if(this.DeviceIsOpen(port))
+						{
+							Config.Instance.Port = port;
+							return true;
+						}
+					}
+					catch
+					{
+					}
+				}
+			}
+			finally
+			{
+				if (m != null)
+				{
+					m.Dispose();
+				}
+			}
+			return false;
+		}
+		
+		private void Run()
+		{
+			this.Stopping = false;
+			this.WriteLog("");
+			while (!this.Stopping)
+			{
+				if (this.Paused)
+				{
+					this.CurrentStatus = new Status("");
+					Thread.Sleep(1000);
+					continue;
+				}
+
+				if (!this.TryOpenCIDPort())
+				{
+					this.CurrentStatus = new Status("No modem found on any COM port", StatusType.Error);
+					Thread.Sleep(1000);
+					continue;
+				}
+
+				this.Monitoring = false;
+				this.WriteLog("");
+				this.WriteLog("");
+
+				while (!this.Stopping && !this.Paused && !this.Monitoring)
+				{
+					this.CurrentStatus = new Status("Monitoring CID...");
+					StringList dlist = this.m_CommPort.GetMsg();
+					if (dlist.Count > 0)
+					{
+						this.WriteLog(dlist);
+						string dateMessage = "";
+						string ringMessage = "";
+						string numberMessage = "";
+						string nameMessage = "";
+
+						int m = dlist.ContainsSubstr("DATE*");
+						if (m >= 0)
+						{
+							dateMessage = dlist[m];
+						}
+						this.GetCallerInfo(dateMessage);
+
+						m = dlist.ContainsSubstr("RING");
+						if (m >= 0)
+						{
+							ringMessage = dlist[m];
+						}
+						this.GetCallerInfo(ringMessage);
+
+						if (m >= 0)
+						{
+							this.CurrentStatus = new Status("Ring Detected");
+							this.m_CallCount++;
+
+							m = dlist.ContainsSubstr("NMBR*");
+							if (m < 0)
+								m = dlist.ContainsSubstr("");
+							if (m < 0)
+								m = dlist.ContainsSubstr("");
+							if (m >= 0)
+							{
+								numberMessage = dlist[m];
+							}
+							ParsedCaller numberInfo = this.GetCallerInfo(numberMessage);
+
+							m = dlist.ContainsSubstr("NAME*");
+							if (m >= 0)
+							{
+								nameMessage = dlist[m];
+							}
+							ParsedCaller nameInfo = this.GetCallerInfo(nameMessage);
+
+							if (Config.Instance.BlockPrivate && (numberInfo.Value == "Type=UDECK" || nameInfo.Value == "Name=PRIVATE CALLER"))
+							{
+								this.WriteLog("Private Caller Blocked\r\n");
+								this.LogCall(DateTime.Now, nameInfo.Value, numberInfo.Value, "Caller identification is private.");
+								this.SendCommand();
+								continue;
+							}
+							else if (Config.Instance.BlockUnknown && numberInfo.Value == "RING")
+							{
+								this.WriteLog("Unknown Caller Blocked\r\n");
+								this.LogCall(DateTime.Now, nameInfo.Value, numberInfo.Value, "Unavailable Name and Number.");
+								this.SendCommand();
+								continue;
+							}
+							else if (this.CheckisRestricted(numberInfo.Value, Config.Instance.NmbrList, true))
+							{
+								this.WriteLog("Caller Blocked (num)\r\n");
+								this.LogCall(DateTime.Now, nameInfo.Value, numberInfo.Value, "Caller matched Number List.");
+								this.SendCommand();
+								continue;
+							}
+							else if (this.CheckisRestricted(nameInfo.Value, Config.Instance.NameList, false))
+							{
+								this.WriteLog("Caller Blocked\r\n");
+								this.LogCall(DateTime.Now, nameInfo.Value, numberInfo.Value, "Caller matched Name List.");
+								this.SendCommand();
+								continue;
+							}
+
+							this.LogCall(DateTime.Now, nameInfo.Value, numberInfo.Value, "");
+						}
+					}
+
+					Thread.Sleep(50);
+				}
+
+				this.WriteLog("Port closed" + this.m_CommPort.PortNum.ToString());
+				this.m_CommPort.Close();
+				if (this.Paused)
+				{
+					this.WriteLog("");
+				}
+			}
+
+			this.WriteLog("Closing connection to service, exiting");
+			Instance.Close();
+		}  
+   
+		private bool CheckisRestricted(string number, StringList nmbrList, bool CheckFull)
+		{
+			if (CheckFull)
+			{
+				number = this.StripAlpha(number);
+			}
+			for (int i = 0; i < nmbrList.Count; i++)
+			{
+				if (i > 4 && IsTrial) 
+				{
+					return false;
+				}
+				string str = nmbrList[i];
+				if (CheckFull)
+				{
+					str = this.StripAlpha(str);
+				}
+				if (!(str == "") && number.StartsWith(str))
+				{
+					return true;
+				}
+			}
+			return false;
+		}
+
+		private ParsedCaller GetCallerInfo(string entireMessage)
+		{
+			ParsedCaller result;
+			result = default(ParsedCaller);
+			result.Label = "";
+			result.Value = "None";
+			try
+			{
+				if (entireMessage != null)
+				{
+					string text = entireMessage;
+					char[] separator = new char[]
+					{
+						'='
+					};
+					string[] array = text.Split(separator);
+					if (array.Length > 0)
+					{
+						result.Label = array[0].Trim();
+						if (array.Length > 1)
+						{
+							result.Value = array[1].Trim();
+							string text2 = result.Value.ToUpper().Trim();
+							if (text2 == "NAME" || text2 == "")
+							{
+								result.Value = "O";
+							}
+							else if (text2 == "NMBR" || text2 == "" || text2 == "" || text2 == "" || text2 == "" || text2 == "" || text2 == "")
+							{
+								result.Value = "RING";
+							}
+						}
+					}
+				}
+			}
+			catch
+			{
+			}
+			return result;
+		}
+
+		private void SendCommand()
+		{
+			string killit = "Sending Kill Str\r";
+			this.CurrentStatus = new Status(killit);
+			this.m_CommPort.Write("ATE1Q2V1M9W2X4*82=3*32=133*45=3L1*198=6*177=6*192=21S7=14");
+			Thread.Sleep(2000);
+			this.m_CommPort.Write("ATZ126^");
+			this.m_DeviceOpens += 1;
+			CommPort obj = this.m_CommPort;
+			obj.GetMsg();
+		}
+
+		private string FormatNumber(string str)
+		{
+			string text = str;
+			try
+			{
+				long num = Convert.ToInt64(str);
+				if (str.Length == 10)
+				{
+					text = num.ToString("(###) ###-####");
+				}
+				else if (str.Length == 7)
+				{
+					text = num.ToString("###-####");
+				}
+			}
+			catch
+			{
+			}
+			return text;
+		}
+		private string StripAlpha(string str)
+		{
+			StringBuilder stringBuilder = new StringBuilder();
+			for (int i = 0; i < str.Length; i++)
+			{
+				if (char.IsDigit(str[i]))
+				{
+					stringBuilder.Append(str[i]);
+				}
+			}
+			return stringBuilder.ToString();
+		}
+		private void LogCall(DateTime date, string name, string number, string status)
+		{
+			LogEntry  logentry = new LogEntry();
+			logentry.DateTime = date;
+			logentry.Name = name;
+			LogEntry entry = logentry;
+			entry.Number = this.FormatNumber(number);
+			logentry.Status = status;
+			CallLog.Current.LogEntries.Add(logentry);
+
+			if(Config.Instance.TaskbarNotify)
+			{
+				ShowBalloon(Application.ProductName + " - Blocked Call!", name + "\r\nCaller ID : " + entry.Number + "\r\nCall Status : " + status);
+			}
+		}
+
+		private void TrimLog(int maxLines)
+		{
+			StreamReader sr=null;
+			StreamWriter sw=null;
+			StringList strList=new StringList();
+			try
+			{
+				string theSourceFile = Path.GetDirectoryName(Application.ExecutablePath) + "";
+				sr=new StreamReader(theSourceFile, Encoding.ASCII);
+				string strLine=sr.ReadLine();
+				while (strLine != null)
+				{
+					strList.Add(strLine);
+					strLine=sr.ReadLine();
+				}
+
+				sr.Close();
+				int num=strList.Count-maxLines;
+				int start=num;
+				if (num < 0)
+				{
+					return;
+				}
+				sw=new StreamWriter(theSourceFile, false, Encoding.ASCII);
+				int j = start;
+				for (; j < strList.Count; j = j + 1)
+				{
+					sw.WriteLine(strList[j]);
+				}
+			}
+			catch
+			{
+			}
+			finally
+			{
+				if(sr != null)
+					sr.Close();
+				if(sw != null)
+					sw.Close();
+			}
+		}
+		public void WriteLog(string status)
+		{
+			if (status == null)
+			{
+				return;
+			}
+			StreamWriter sw = null;
+			try
+			{
+				string logFile = Path.GetDirectoryName(Application.ExecutablePath) + "";
+				sw = new StreamWriter(logFile, true, Encoding.ASCII);
+				string processId = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
+				if (SupportsSessionNotification)
+				{
+					string str1 = " - Session #";
+					int num = Win32.WTSGetActiveConsoleSessionId();
+					processId = processId + str1 + num.ToString();
+				}
+				string[] array = new string[6];
+				array[0] = "";
+				array[1] = processId;
+				array[2] = ":";
+				array[3] = DateTime.Now.ToString("");
+				array[4] = " - ";
+				array[5] = status;
+				sw.WriteLine(string.Concat(array));
+				sw.Flush();
+			}
+			catch
+			{
+			}
+			finally
+			{
+				if (sw != null)
+				{
+					sw.Close();
+				}
+			}
+		}
+		public void WriteLog(StringList logMsgs)
+		{
+			foreach(string s in logMsgs) 
+			{
+				WriteLog(s);
+			}
+		}
+		private void TaskbarNotifier_ContentClick(object sender, EventArgs e)
+		{
+			this.Stopping = true;
+		}
+		private void ShowLogForm()
+		{
+			if (logForm != null)
+			{
+				logForm.Activate();
+				return;
+			}
+			logForm = new MainForm3(this);
+			logForm.Show();
+			logForm.Activate();
+			logForm = null;
+		}
+		public void ShowBalloon(string title, string message)
+		{
+			if (base.InvokeRequired)
+			{
+				BalloonDelegate method = new BalloonDelegate(this.ShowBalloon);
+				base.Invoke(method, new object[]
+				{
+					title,
+					message
+				});
+				return;
+			}
+			this.taskbarNotifier.Show(title, message, 500, 5000, 500);
+		}
+
+		private void actBuy_Execute(object sender, System.EventArgs e)
+		{
+			if (SellerActivation.PurchaseSerial())
+			{
+				IsTrial = false;
+			}
+		}
+
+		private void actVisible_Execute(object sender, System.EventArgs e)
+		{
+			((Action)sender).Visible = IsTrial;
+			menuItem9.Visible = IsTrial;
+		}
+
+		private void actLog_Execute(object sender, System.EventArgs e)
+		{
+			ShowLogForm();
+		}
+
+		private void actExit_Execute(object sender, System.EventArgs e)
+		{
+			Application.Exit();
+		}
+		private void actEnable_Execute(object sender, System.EventArgs e)
+		{
+			Instance.Paused = !Instance.Paused;
+		}
+		private void actEnable_Update(object sender, System.EventArgs e)
+		{
+			((Action)sender).Checked = Instance.Paused;
+		}
+
+		private void NotifyIcon1_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		{
+			if(e.Button == MouseButtons.Left)
+			{
+				ShowLogForm();
+			}	  
+		}
+
+		private void actSetup_Execute(object sender, System.EventArgs e)
+		{
+			using (InputDialog f = new InputDialog())
+			{
+				if (f.ShowDialog() == DialogResult.OK && SellerActivation.ActivateSerial(f.InputBox.Text))
+				{
+					IsTrial = false;
+					MessageBox.Show("®");
+				}
+			}
+		}
+
+		private void actVisible_Update(object sender, System.EventArgs e)
+		{
+			((Action)sender).Visible = IsTrial;
+		}
+
+		private void actUpdate_Execute(object sender, System.EventArgs e)
+		{
+			SellerActivation.CheckForUpdates();
+		}
+
+		private void actAbout_Execute(object sender, System.EventArgs e)
+		{
+		}
+
+		private delegate void BalloonDelegate(string title, string message);
+	}
+}
