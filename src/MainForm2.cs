@@ -132,6 +132,18 @@ namespace CallZap
 			}
 		}
 
+		public MainForm2()
+		{
+			this.InitializeComponent();
+			this.m_CommPort = new CommPort();
+			this.ports = new string[] { "AT+VCID=1", "AT#CID=1", "AT%CCID=1", "AT*ID1" };
+			if (this.SupportsSessionNotification)
+			{
+				Win32.WTSRegisterSessionNotification(base.Handle, 0);
+				this.sessionId = Win32.WTSGetActiveConsoleSessionId();
+			}
+		}
+
 		~MainForm2()
 		{
 			if (SupportsSessionNotification)
@@ -148,6 +160,137 @@ namespace CallZap
 			}
 			base.Dispose(disposing);
 		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
+			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
+			this.mnuLoad = new System.Windows.Forms.MenuItem();
+			this.menuItem7 = new System.Windows.Forms.MenuItem();
+			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.menuItem3 = new System.Windows.Forms.MenuItem();
+			this.menuItem9 = new System.Windows.Forms.MenuItem();
+			this.menuItem4 = new System.Windows.Forms.MenuItem();
+			this.menuItem5 = new System.Windows.Forms.MenuItem();
+			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.taskbarNotifier = new Selralix.Controls.TaskbarNotifier();
+			this.m_actionList = new Selralix.Controls.ActionList(this.components);
+			this.actLog = new Selralix.Controls.Action();
+			this.actEnable = new Selralix.Controls.Action();
+			this.actUpdate = new Selralix.Controls.Action();
+			this.m_actSetup = new Selralix.Controls.Action();
+			this.m_actVisible = new Selralix.Controls.Action();
+			this.m_actExit = new Selralix.Controls.Action();
+			// 
+			// notifyIcon1
+			// 
+			this.notifyIcon1.ContextMenu = this.contextMenu1;
+			this.notifyIcon1.Icon = System.Drawing.SystemIcons.Application;
+			this.notifyIcon1.Text = "CallZap";
+			this.notifyIcon1.Visible = true;
+			this.notifyIcon1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.NotifyIcon1_MouseDown);
+			// 
+			// contextMenu1
+			// 
+			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this.mnuLoad,
+				this.menuItem7,
+				this.menuItem2,
+				this.menuItem3,
+				this.menuItem9,
+				this.menuItem4,
+				this.menuItem5,
+				this.menuItem1,
+				this.menuItem6});
+			// 
+			// mnuLoad
+			// 
+			this.mnuLoad.DefaultItem = true;
+			this.mnuLoad.Index = 0;
+			this.mnuLoad.Text = "Open Call Log";
+			// 
+			// menuItem7
+			// 
+			this.menuItem7.Index = 1;
+			this.menuItem7.Text = "-";
+			// 
+			// menuItem2
+			// 
+			this.menuItem2.Index = 2;
+			this.menuItem2.Text = "Pause";
+			// 
+			// menuItem3
+			// 
+			this.menuItem3.Index = 3;
+			this.menuItem3.Text = "Check for Updates";
+			// 
+			// menuItem9
+			// 
+			this.menuItem9.Index = 4;
+			this.menuItem9.Text = "-";
+			// 
+			// menuItem4
+			// 
+			this.menuItem4.Index = 5;
+			this.menuItem4.Text = "Enter License Code...";
+			// 
+			// menuItem5
+			// 
+			this.menuItem5.Index = 6;
+			this.menuItem5.Text = "Buy Now...";
+			// 
+			// menuItem1
+			// 
+			this.menuItem1.Index = 7;
+			this.menuItem1.Text = "-";
+			// 
+			// menuItem6
+			// 
+			this.menuItem6.Index = 8;
+			this.menuItem6.Text = "Exit";
+			// 
+			// taskbarNotifier
+			// 
+			this.taskbarNotifier.ContentClick += new System.EventHandler(this.TaskbarNotifier_ContentClick);
+			// 
+			// actions
+			// 
+			this.actLog.Execute += new System.EventHandler(this.actLog_Execute);
+			this.actEnable.Execute += new System.EventHandler(this.actEnable_Execute);
+			this.actEnable.Update += new System.EventHandler(this.actEnable_Update);
+			this.actUpdate.Execute += new System.EventHandler(this.actUpdate_Execute);
+			this.m_actSetup.Execute += new System.EventHandler(this.actSetup_Execute);
+			this.m_actSetup.Update += new System.EventHandler(this.actVisible_Update);
+			this.m_actVisible.Execute += new System.EventHandler(this.actBuy_Execute);
+			this.m_actVisible.Update += new System.EventHandler(this.actVisible_Execute);
+			this.m_actExit.Execute += new System.EventHandler(this.actExit_Execute);
+			this.m_actionList.SetAction(this.mnuLoad, this.actLog);
+			this.m_actionList.SetAction(this.menuItem2, this.actEnable);
+			this.m_actionList.SetAction(this.menuItem3, this.actUpdate);
+			this.m_actionList.SetAction(this.menuItem4, this.m_actSetup);
+			this.m_actionList.SetAction(this.menuItem5, this.m_actVisible);
+			this.m_actionList.SetAction(this.menuItem6, this.m_actExit);
+			// 
+			// MainForm2
+			// 
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(120, 40);
+			this.Name = "MainForm2";
+			this.ShowInTaskbar = false;
+			this.Text = "CallZap";
+			this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
+			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+
+		}
+		#endregion
 
 		[STAThread]
 		private static void Main()
@@ -730,5 +873,11 @@ namespace CallZap
 		}
 
 		private delegate void BalloonDelegate(string title, string message);
+	}
+
+	public struct ParsedCaller
+	{
+		public string Label;
+		public string Value;
 	}
 }

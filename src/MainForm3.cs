@@ -83,12 +83,548 @@ namespace CallZap {
 		private System.Windows.Forms.Label _labelPortNumberQ;
 		private System.Windows.Forms.ComboBox _portName;
 		private MyBindingManager stringGridTextBox1;
+		private System.Windows.Forms.ContextMenu _menuGrid;
+		private System.Windows.Forms.MenuItem _menuitemBlockName;
+		private System.Windows.Forms.MenuItem _menuitemBlockNmbr;
+
+		public MainForm3(MainForm2 controller) {
+			this._controller = controller;
+			InitializeComponent();
+			this.Location = new Point(Config.Instance.FrmCallZapLeft, Config.Instance.FrmCallZapTop);
+			this.ClientSize = new Size(Config.Instance.FrmCallZapWidth, Config.Instance.FrmCallZapHeight);
+			if (Config.Instance.FrmCallZapMaximized)
+				this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
+			this._checkPortMonitor.Checked = Config.Instance.ManualPort;
+			if (Config.Instance.Port >= 1 && Config.Instance.Port <= 9)
+				this._portNumber.Value = Config.Instance.Port;
+			this._portNumber.ValueChanged += new System.EventHandler(this.OnSetPortNumber);
+		}
+
 		protected override void Dispose(bool disposing) {
 			if (disposing && components != null) {
 				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent() {
+			this.components = new System.ComponentModel.Container();
+			this._actions = new Selralix.Controls.ActionList(this.components);
+			this._actionShowIn = new Selralix.Controls.Action();
+			this._actionSetLockOut = new Selralix.Controls.Action();
+			this._actionGetStatus = new Selralix.Controls.Action();
+			this._actionAntiStealth = new Selralix.Controls.Action();
+			this._actionCheckModem = new Selralix.Controls.Action();
+			this._actionAbout = new Selralix.Controls.Action();
+			this._actionSupport = new Selralix.Controls.Action();
+			this._actionLockedOut = new Selralix.Controls.Action();
+			this._actionMute = new Selralix.Controls.Action();
+			this._actionCall = new Selralix.Controls.Action();
+			this._actionAutoRun = new Selralix.Controls.Action();
+			this._actionSetMonitor = new Selralix.Controls.Action();
+			this._actionPortNumber = new Selralix.Controls.Action();
+			this._actionUnlockCallZap = new Selralix.Controls.Action();
+			this._actionExit = new Selralix.Controls.Action();
+			this._actionDonate = new Selralix.Controls.Action();
+			this._actionInitiateOut = new Selralix.Controls.Action();
+			this._panelTop = new System.Windows.Forms.Panel();
+			this._butAboutD = new Selralix.Controls.BitmapButton();
+			this._butNofiticationsD = new Selralix.Controls.BitmapButton();
+			this._butLogD = new Selralix.Controls.BitmapButton();
+			this._butNofiticationsQ = new Selralix.Controls.BitmapButton();
+			this._butLogQ = new Selralix.Controls.BitmapButton();
+			this._butAboutQ = new Selralix.Controls.BitmapButton();
+			this._panelBottom = new System.Windows.Forms.Panel();
+			this._labelStatusT = new System.Windows.Forms.Label();
+			this._labelStatusM = new System.Windows.Forms.Label();
+			this._tabControlMain = new Selralix.Magic.Controls.TabControl();
+			this._pageAbout = new Selralix.Magic.Controls.TabPage();
+			this._labelAbout = new System.Windows.Forms.Label();
+			this._checkAcceptUnknown = new System.Windows.Forms.CheckBox();
+			this._checkAcceptPrivate = new System.Windows.Forms.CheckBox();
+			this._checkMonitor = new System.Windows.Forms.CheckBox();
+			this._checkPortMonitor = new System.Windows.Forms.CheckBox();
+			this._portNumber = new System.Windows.Forms.NumericUpDown();
+			this._labelMonitor = new System.Windows.Forms.Label();
+			this._labelKeyMonitor = new System.Windows.Forms.Label();
+			this._pageNotifications = new Selralix.Magic.Controls.TabPage();
+			this._labelNames = new System.Windows.Forms.Label();
+			this._txtNames = new System.Windows.Forms.TextBox();
+			this._labelAppMonitor = new System.Windows.Forms.Label();
+			this._pageLog = new Selralix.Magic.Controls.TabPage();
+			this._panelLogTop = new System.Windows.Forms.Panel();
+			this._labelLogDate = new System.Windows.Forms.Label();
+			this._dateLog = new System.Windows.Forms.DateTimePicker();
+			this._gridLog = new Selralix.Controls.StringGrid();
+			this._menuGrid = new System.Windows.Forms.ContextMenu();
+			this._menuitemBlockName = new System.Windows.Forms.MenuItem();
+			this._menuitemBlockNmbr = new System.Windows.Forms.MenuItem();
+			this._pageExceptions = new Selralix.Magic.Controls.TabPage();
+			this._labelNmbrs = new System.Windows.Forms.Label();
+			this._txtNmbrs = new System.Windows.Forms.TextBox();
+			this._labelPortMonitor = new System.Windows.Forms.Label();
+			this._systemtray = new System.Windows.Forms.ContextMenu();
+			this._menuitemUnlock = new System.Windows.Forms.MenuItem();
+			this._menuitemInitiateOut = new System.Windows.Forms.MenuItem();
+			((System.ComponentModel.ISupportInitialize)(this._portNumber)).BeginInit();
+			this._panelTop.SuspendLayout();
+			this._panelBottom.SuspendLayout();
+			this._tabControlMain.SuspendLayout();
+			this._pageAbout.SuspendLayout();
+			this._pageNotifications.SuspendLayout();
+			this._pageLog.SuspendLayout();
+			this._panelLogTop.SuspendLayout();
+			this._pageExceptions.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// _actions
+			// 
+			this._actionShowIn.Execute += new System.EventHandler(this.OnAbout);
+			this._actionShowIn.Update += new System.EventHandler(this.OnUpdateAbout);
+			this._actionSetLockOut.Execute += new System.EventHandler(this.OnNotifications);
+			this._actionSetLockOut.Update += new System.EventHandler(this.OnUpdateNotifications);
+			this._actionGetStatus.Execute += new System.EventHandler(this.OnLog);
+			this._actionGetStatus.Update += new System.EventHandler(this.OnUpdateLog);
+			this._actionAntiStealth.Execute += new System.EventHandler(this.OnCredits);
+			this._actionCheckModem.Execute += new System.EventHandler(this.OnHelp);
+			this._actionCheckModem.Update += new System.EventHandler(this.OnUpdateHelp);
+			this._actionAbout.Execute += new System.EventHandler(this.OnActionAbout);
+			this._actionSupport.Execute += new System.EventHandler(this.OnActionSupport);
+			this._actionLockedOut.Update += new System.EventHandler(this.OnStatus);
+			this._actionMute.Execute += new System.EventHandler(this.OnActionPrivate);
+			this._actionMute.Update += new System.EventHandler(this.OnUpdatePrivate);
+			this._actionCall.Execute += new System.EventHandler(this.OnActionBlock);
+			this._actionCall.Update += new System.EventHandler(this.OnUpdateBlock);
+			this._actionAutoRun.Execute += new System.EventHandler(this.OnChangelog);
+			this._actionAutoRun.Update += new System.EventHandler(this.OnUpdateChangelog);
+			this._actionSetMonitor.Execute += new System.EventHandler(this.OnManualPort);
+			this._actionPortNumber.Update += new System.EventHandler(this.OnUpdateSetPortNumber);
+			this._actionUnlockCallZap.Execute += new System.EventHandler(this.OnUnlock);
+			this._actionUnlockCallZap.Update += new System.EventHandler(this.OnUpdateLocked);
+			this._actionExit.Execute += new System.EventHandler(this.OnActionExit);
+			this._actionDonate.Execute += new System.EventHandler(this.OnAddName);
+			this._actionDonate.Update += new System.EventHandler(this.OnUpdateAddName);
+			this._actionInitiateOut.Execute += new System.EventHandler(this.OnAddNmbr);
+			this._actionInitiateOut.Update += new System.EventHandler(this.OnUpdateAddNmbr);
+			this._actions.SetAction(this._butAboutD, this._actionShowIn);
+			this._actions.SetAction(this._butNofiticationsD, this._actionSetLockOut);
+			this._actions.SetAction(this._butLogD, this._actionGetStatus);
+			this._actions.SetAction(this._butNofiticationsQ, this._actionAntiStealth);
+			this._actions.SetAction(this._butLogQ, this._actionCheckModem);
+			this._actions.SetAction(this._butAboutQ, this._actionAbout);
+			this._actions.SetAction(this._labelKeyMonitor, this._actionSupport);
+			this._actions.SetAction(this._labelMonitor, this._actionLockedOut);
+			this._actions.SetAction(this._checkAcceptUnknown, this._actionMute);
+			this._actions.SetAction(this._checkAcceptPrivate, this._actionCall);
+			this._actions.SetAction(this._checkMonitor, this._actionAutoRun);
+			this._actions.SetAction(this._checkPortMonitor, this._actionSetMonitor);
+			this._actions.SetAction(this._portNumber, this._actionPortNumber);
+			this._actions.SetAction(this._menuitemUnlock, this._actionUnlockCallZap);
+			this._actions.SetAction(this._menuitemInitiateOut, this._actionExit);
+			this._actions.SetAction(this._menuitemBlockName, this._actionDonate);
+			this._actions.SetAction(this._menuitemBlockNmbr, this._actionInitiateOut);
+			// 
+			// _panelTop
+			// 
+			this._panelTop.BackColor = System.Drawing.Color.Transparent;
+			this._panelTop.Controls.Add(this._butAboutQ);
+			this._panelTop.Controls.Add(this._butLogQ);
+			this._panelTop.Controls.Add(this._butNofiticationsQ);
+			this._panelTop.Controls.Add(this._butLogD);
+			this._panelTop.Controls.Add(this._butNofiticationsD);
+			this._panelTop.Controls.Add(this._butAboutD);
+			this._panelTop.Dock = System.Windows.Forms.DockStyle.Top;
+			this._panelTop.Location = new System.Drawing.Point(0, 0);
+			this._panelTop.Name = "_panelTop";
+			this._panelTop.Size = new System.Drawing.Size(560, 40);
+			this._panelTop.TabIndex = 0;
+			// 
+			// _butAboutD
+			// 
+			this._butAboutD.Location = new System.Drawing.Point(8, 6);
+			this._butAboutD.Name = "_butAboutD";
+			this._butAboutD.Size = new System.Drawing.Size(80, 28);
+			this._butAboutD.TabIndex = 0;
+			this._butAboutD.Text = "Status";
+			// 
+			// _butNofiticationsD
+			// 
+			this._butNofiticationsD.Location = new System.Drawing.Point(92, 6);
+			this._butNofiticationsD.Name = "_butNofiticationsD";
+			this._butNofiticationsD.Size = new System.Drawing.Size(80, 28);
+			this._butNofiticationsD.TabIndex = 1;
+			this._butNofiticationsD.Text = "Names";
+			// 
+			// _butLogD
+			// 
+			this._butLogD.Location = new System.Drawing.Point(176, 6);
+			this._butLogD.Name = "_butLogD";
+			this._butLogD.Size = new System.Drawing.Size(80, 28);
+			this._butLogD.TabIndex = 2;
+			this._butLogD.Text = "Call Log";
+			// 
+			// _butNofiticationsQ
+			// 
+			this._butNofiticationsQ.Location = new System.Drawing.Point(260, 6);
+			this._butNofiticationsQ.Name = "_butNofiticationsQ";
+			this._butNofiticationsQ.Size = new System.Drawing.Size(80, 28);
+			this._butNofiticationsQ.TabIndex = 3;
+			this._butNofiticationsQ.Text = "Numbers";
+			// 
+			// _butLogQ
+			// 
+			this._butLogQ.Location = new System.Drawing.Point(344, 6);
+			this._butLogQ.Name = "_butLogQ";
+			this._butLogQ.Size = new System.Drawing.Size(80, 28);
+			this._butLogQ.TabIndex = 4;
+			this._butLogQ.Text = "Help";
+			// 
+			// _butAboutQ
+			// 
+			this._butAboutQ.Location = new System.Drawing.Point(428, 6);
+			this._butAboutQ.Name = "_butAboutQ";
+			this._butAboutQ.Size = new System.Drawing.Size(80, 28);
+			this._butAboutQ.TabIndex = 5;
+			this._butAboutQ.Text = "About";
+			// 
+			// _panelBottom
+			// 
+			this._panelBottom.BackColor = System.Drawing.Color.Transparent;
+			this._panelBottom.Controls.Add(this._labelStatusM);
+			this._panelBottom.Controls.Add(this._labelStatusT);
+			this._panelBottom.Dock = System.Windows.Forms.DockStyle.Bottom;
+			this._panelBottom.Location = new System.Drawing.Point(0, 408);
+			this._panelBottom.Name = "_panelBottom";
+			this._panelBottom.Size = new System.Drawing.Size(560, 24);
+			this._panelBottom.TabIndex = 2;
+			// 
+			// _labelStatusT
+			// 
+			this._labelStatusT.Location = new System.Drawing.Point(8, 4);
+			this._labelStatusT.Name = "_labelStatusT";
+			this._labelStatusT.Size = new System.Drawing.Size(48, 16);
+			this._labelStatusT.TabIndex = 0;
+			this._labelStatusT.Text = "Status:";
+			// 
+			// _labelStatusM
+			// 
+			this._labelStatusM.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) 
+				| System.Windows.Forms.AnchorStyles.Right)));
+			this._labelStatusM.Location = new System.Drawing.Point(60, 4);
+			this._labelStatusM.Name = "_labelStatusM";
+			this._labelStatusM.Size = new System.Drawing.Size(492, 16);
+			this._labelStatusM.TabIndex = 1;
+			// 
+			// _tabControlMain
+			// 
+			this._tabControlMain.Controls.Add(this._pageAbout);
+			this._tabControlMain.Controls.Add(this._pageNotifications);
+			this._tabControlMain.Controls.Add(this._pageLog);
+			this._tabControlMain.Controls.Add(this._pageExceptions);
+			this._tabControlMain.Dock = System.Windows.Forms.DockStyle.Fill;
+			this._tabControlMain.Location = new System.Drawing.Point(0, 40);
+			this._tabControlMain.Name = "_tabControlMain";
+			this._tabControlMain.SelectedIndex = 0;
+			this._tabControlMain.Size = new System.Drawing.Size(560, 368);
+			this._tabControlMain.TabIndex = 1;
+			// 
+			// _pageAbout
+			// 
+			this._pageAbout.Controls.Add(this._labelKeyMonitor);
+			this._pageAbout.Controls.Add(this._labelMonitor);
+			this._pageAbout.Controls.Add(this._portNumber);
+			this._pageAbout.Controls.Add(this._checkPortMonitor);
+			this._pageAbout.Controls.Add(this._checkMonitor);
+			this._pageAbout.Controls.Add(this._checkAcceptPrivate);
+			this._pageAbout.Controls.Add(this._checkAcceptUnknown);
+			this._pageAbout.Controls.Add(this._labelAbout);
+			this._pageAbout.Location = new System.Drawing.Point(4, 22);
+			this._pageAbout.Name = "_pageAbout";
+			this._pageAbout.Size = new System.Drawing.Size(552, 342);
+			this._pageAbout.TabIndex = 0;
+			this._pageAbout.Text = "Status";
+			// 
+			// _labelAbout
+			// 
+			this._labelAbout.Location = new System.Drawing.Point(16, 16);
+			this._labelAbout.Name = "_labelAbout";
+			this._labelAbout.Size = new System.Drawing.Size(520, 16);
+			this._labelAbout.TabIndex = 0;
+			// 
+			// _checkAcceptUnknown
+			// 
+			this._checkAcceptUnknown.AutoCheck = false;
+			this._checkAcceptUnknown.Location = new System.Drawing.Point(16, 48);
+			this._checkAcceptUnknown.Name = "_checkAcceptUnknown";
+			this._checkAcceptUnknown.Size = new System.Drawing.Size(240, 20);
+			this._checkAcceptUnknown.TabIndex = 1;
+			this._checkAcceptUnknown.Text = "Block unknown callers";
+			// 
+			// _checkAcceptPrivate
+			// 
+			this._checkAcceptPrivate.AutoCheck = false;
+			this._checkAcceptPrivate.Location = new System.Drawing.Point(16, 72);
+			this._checkAcceptPrivate.Name = "_checkAcceptPrivate";
+			this._checkAcceptPrivate.Size = new System.Drawing.Size(240, 20);
+			this._checkAcceptPrivate.TabIndex = 2;
+			this._checkAcceptPrivate.Text = "Block private callers";
+			// 
+			// _checkMonitor
+			// 
+			this._checkMonitor.AutoCheck = false;
+			this._checkMonitor.Location = new System.Drawing.Point(16, 96);
+			this._checkMonitor.Name = "_checkMonitor";
+			this._checkMonitor.Size = new System.Drawing.Size(240, 20);
+			this._checkMonitor.TabIndex = 3;
+			this._checkMonitor.Text = "Start with Windows";
+			// 
+			// _checkPortMonitor
+			// 
+			this._checkPortMonitor.Location = new System.Drawing.Point(16, 128);
+			this._checkPortMonitor.Name = "_checkPortMonitor";
+			this._checkPortMonitor.Size = new System.Drawing.Size(112, 20);
+			this._checkPortMonitor.TabIndex = 4;
+			this._checkPortMonitor.Text = "Use COM port";
+			// 
+			// _portNumber
+			// 
+			this._portNumber.Location = new System.Drawing.Point(132, 128);
+			this._portNumber.Maximum = new decimal(new int[] {
+				9,
+				0,
+				0,
+				0});
+			this._portNumber.Minimum = new decimal(new int[] {
+				1,
+				0,
+				0,
+				0});
+			this._portNumber.Name = "_portNumber";
+			this._portNumber.Size = new System.Drawing.Size(48, 20);
+			this._portNumber.TabIndex = 5;
+			this._portNumber.Value = new decimal(new int[] {
+				1,
+				0,
+				0,
+				0});
+			// 
+			// _labelMonitor
+			// 
+			this._labelMonitor.Location = new System.Drawing.Point(16, 168);
+			this._labelMonitor.Name = "_labelMonitor";
+			this._labelMonitor.Size = new System.Drawing.Size(520, 16);
+			this._labelMonitor.TabIndex = 6;
+			// 
+			// _labelKeyMonitor
+			// 
+			this._labelKeyMonitor.Cursor = System.Windows.Forms.Cursors.Hand;
+			this._labelKeyMonitor.ForeColor = System.Drawing.Color.Blue;
+			this._labelKeyMonitor.Location = new System.Drawing.Point(16, 196);
+			this._labelKeyMonitor.Name = "_labelKeyMonitor";
+			this._labelKeyMonitor.Size = new System.Drawing.Size(120, 16);
+			this._labelKeyMonitor.TabIndex = 7;
+			this._labelKeyMonitor.Text = "Support";
+			// 
+			// _pageNotifications
+			// 
+			this._pageNotifications.Controls.Add(this._labelAppMonitor);
+			this._pageNotifications.Controls.Add(this._txtNames);
+			this._pageNotifications.Controls.Add(this._labelNames);
+			this._pageNotifications.Location = new System.Drawing.Point(4, 22);
+			this._pageNotifications.Name = "_pageNotifications";
+			this._pageNotifications.Size = new System.Drawing.Size(552, 342);
+			this._pageNotifications.TabIndex = 1;
+			this._pageNotifications.Text = "Names";
+			// 
+			// _labelNames
+			// 
+			this._labelNames.Location = new System.Drawing.Point(8, 8);
+			this._labelNames.Name = "_labelNames";
+			this._labelNames.Size = new System.Drawing.Size(536, 16);
+			this._labelNames.TabIndex = 0;
+			this._labelNames.Text = "Block callers whose name begins with one of these, one a line:";
+			// 
+			// _txtNames
+			// 
+			this._txtNames.AcceptsReturn = true;
+			this._txtNames.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+				| System.Windows.Forms.AnchorStyles.Left) 
+				| System.Windows.Forms.AnchorStyles.Right)));
+			this._txtNames.Location = new System.Drawing.Point(8, 28);
+			this._txtNames.Multiline = true;
+			this._txtNames.Name = "_txtNames";
+			this._txtNames.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this._txtNames.Size = new System.Drawing.Size(536, 282);
+			this._txtNames.TabIndex = 1;
+			this._txtNames.TextChanged += new System.EventHandler(this.UpdateNames);
+			// 
+			// _labelAppMonitor
+			// 
+			this._labelAppMonitor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this._labelAppMonitor.Location = new System.Drawing.Point(8, 318);
+			this._labelAppMonitor.Name = "_labelAppMonitor";
+			this._labelAppMonitor.Size = new System.Drawing.Size(536, 16);
+			this._labelAppMonitor.TabIndex = 2;
+			this._labelAppMonitor.Text = "The trial version blocks the first five names of the list only.";
+			// 
+			// _pageLog
+			// 
+			this._pageLog.Controls.Add(this._gridLog);
+			this._pageLog.Controls.Add(this._panelLogTop);
+			this._pageLog.Location = new System.Drawing.Point(4, 22);
+			this._pageLog.Name = "_pageLog";
+			this._pageLog.Size = new System.Drawing.Size(552, 342);
+			this._pageLog.TabIndex = 2;
+			this._pageLog.Text = "Call Log";
+			// 
+			// _panelLogTop
+			// 
+			this._panelLogTop.Controls.Add(this._dateLog);
+			this._panelLogTop.Controls.Add(this._labelLogDate);
+			this._panelLogTop.Dock = System.Windows.Forms.DockStyle.Top;
+			this._panelLogTop.Location = new System.Drawing.Point(0, 0);
+			this._panelLogTop.Name = "_panelLogTop";
+			this._panelLogTop.Size = new System.Drawing.Size(552, 32);
+			this._panelLogTop.TabIndex = 0;
+			// 
+			// _labelLogDate
+			// 
+			this._labelLogDate.Location = new System.Drawing.Point(8, 8);
+			this._labelLogDate.Name = "_labelLogDate";
+			this._labelLogDate.Size = new System.Drawing.Size(40, 16);
+			this._labelLogDate.TabIndex = 0;
+			this._labelLogDate.Text = "Date:";
+			// 
+			// _dateLog
+			// 
+			this._dateLog.Location = new System.Drawing.Point(48, 5);
+			this._dateLog.Name = "_dateLog";
+			this._dateLog.Size = new System.Drawing.Size(200, 20);
+			this._dateLog.TabIndex = 1;
+			this._dateLog.ValueChanged += new System.EventHandler(this.OnShowDate);
+			// 
+			// _gridLog
+			// 
+			this._gridLog.Columns.Add("Date", 80, System.Windows.Forms.HorizontalAlignment.Left);
+			this._gridLog.Columns.Add("Time", 70, System.Windows.Forms.HorizontalAlignment.Left);
+			this._gridLog.Columns.Add("Name", 130, System.Windows.Forms.HorizontalAlignment.Left);
+			this._gridLog.Columns.Add("Number", 110, System.Windows.Forms.HorizontalAlignment.Left);
+			this._gridLog.Columns.Add("Status", 150, System.Windows.Forms.HorizontalAlignment.Left);
+			this._gridLog.ContextMenu = this._menuGrid;
+			this._gridLog.Dock = System.Windows.Forms.DockStyle.Fill;
+			this._gridLog.Location = new System.Drawing.Point(0, 32);
+			this._gridLog.Name = "_gridLog";
+			this._gridLog.Size = new System.Drawing.Size(552, 310);
+			this._gridLog.TabIndex = 1;
+			// 
+			// _menuGrid
+			// 
+			this._menuGrid.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this._menuitemBlockName,
+				this._menuitemBlockNmbr});
+			// 
+			// _menuitemBlockName
+			// 
+			this._menuitemBlockName.Index = 0;
+			this._menuitemBlockName.Text = "Block This Name";
+			// 
+			// _menuitemBlockNmbr
+			// 
+			this._menuitemBlockNmbr.Index = 1;
+			this._menuitemBlockNmbr.Text = "Block This Number";
+			// 
+			// _pageExceptions
+			// 
+			this._pageExceptions.Controls.Add(this._labelPortMonitor);
+			this._pageExceptions.Controls.Add(this._txtNmbrs);
+			this._pageExceptions.Controls.Add(this._labelNmbrs);
+			this._pageExceptions.Location = new System.Drawing.Point(4, 22);
+			this._pageExceptions.Name = "_pageExceptions";
+			this._pageExceptions.Size = new System.Drawing.Size(552, 342);
+			this._pageExceptions.TabIndex = 3;
+			this._pageExceptions.Text = "Numbers";
+			// 
+			// _labelNmbrs
+			// 
+			this._labelNmbrs.Location = new System.Drawing.Point(8, 8);
+			this._labelNmbrs.Name = "_labelNmbrs";
+			this._labelNmbrs.Size = new System.Drawing.Size(536, 16);
+			this._labelNmbrs.TabIndex = 0;
+			this._labelNmbrs.Text = "Block callers whose number begins with one of these, one a line:";
+			// 
+			// _txtNmbrs
+			// 
+			this._txtNmbrs.AcceptsReturn = true;
+			this._txtNmbrs.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom) 
+				| System.Windows.Forms.AnchorStyles.Left) 
+				| System.Windows.Forms.AnchorStyles.Right)));
+			this._txtNmbrs.Location = new System.Drawing.Point(8, 28);
+			this._txtNmbrs.Multiline = true;
+			this._txtNmbrs.Name = "_txtNmbrs";
+			this._txtNmbrs.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this._txtNmbrs.Size = new System.Drawing.Size(536, 282);
+			this._txtNmbrs.TabIndex = 1;
+			this._txtNmbrs.TextChanged += new System.EventHandler(this.UpdateNmbrs);
+			// 
+			// _labelPortMonitor
+			// 
+			this._labelPortMonitor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this._labelPortMonitor.Location = new System.Drawing.Point(8, 318);
+			this._labelPortMonitor.Name = "_labelPortMonitor";
+			this._labelPortMonitor.Size = new System.Drawing.Size(536, 16);
+			this._labelPortMonitor.TabIndex = 2;
+			this._labelPortMonitor.Text = "The trial version blocks the first five numbers of the list only.";
+			// 
+			// _systemtray
+			// 
+			this._systemtray.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+				this._menuitemUnlock,
+				this._menuitemInitiateOut});
+			// 
+			// _menuitemUnlock
+			// 
+			this._menuitemUnlock.Index = 0;
+			this._menuitemUnlock.Text = "Buy CallZap...";
+			// 
+			// _menuitemInitiateOut
+			// 
+			this._menuitemInitiateOut.Index = 1;
+			this._menuitemInitiateOut.Text = "Exit";
+			// 
+			// MainForm3
+			// 
+			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
+			this.ClientSize = new System.Drawing.Size(560, 432);
+			this.ContextMenu = this._systemtray;
+			this.Controls.Add(this._tabControlMain);
+			this.Controls.Add(this._panelBottom);
+			this.Controls.Add(this._panelTop);
+			this.Name = "MainForm3";
+			this.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+			this.Text = "CallZap";
+			this.Load += new System.EventHandler(this.OnLoad);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.OnClosing);
+			this.Resize += new System.EventHandler(this.OnResize);
+			this.Resize += new System.EventHandler(this.OnTrayClose);
+			this.Move += new System.EventHandler(this.OnMove);
+			((System.ComponentModel.ISupportInitialize)(this._portNumber)).EndInit();
+			this._panelTop.ResumeLayout(false);
+			this._panelBottom.ResumeLayout(false);
+			this._tabControlMain.ResumeLayout(false);
+			this._pageAbout.ResumeLayout(false);
+			this._pageNotifications.ResumeLayout(false);
+			this._pageLog.ResumeLayout(false);
+			this._panelLogTop.ResumeLayout(false);
+			this._pageExceptions.ResumeLayout(false);
+			this.ResumeLayout(false);
+
+		}
+		#endregion
 
 		private void OnLoad(object sender, System.EventArgs e) {
 			_tabControlMain.HideTabsMode = Selralix.Magic.Controls.TabControl.HideTabsModes.HideAlways;
@@ -410,5 +946,8 @@ namespace CallZap {
 			((Selralix.Controls.Action)sender).Enabled = Config.Instance.ManualPort;
 		}
 
+	}
+
+	public class MyBindingManager {
 	}
 }

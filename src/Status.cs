@@ -31,4 +31,13 @@ namespace CallZap
 			CurrentType = StatusType.INFO;
 		}
 	}
+
+	public enum StatusType
+	{
+		INFO,
+		Normal,
+		Error
+	}
+
+	public delegate void StatusChangeDelegate(Status status);
 }
