@@ -264,7 +264,7 @@ namespace CallZap
 			Config retConfig = null;
 			try
 			{
-				string path = Path.GetDirectoryName(Application.ExecutablePath) + @"\ak6e7cca12048eb4" + Path.GetFileNameWithoutExtension(Application.ExecutablePath) + "abc55adf6dbb93.xml";
+				string path = Path.GetDirectoryName(Application.ExecutablePath) + @"\ak3d71516ca899dc5" + Path.GetFileNameWithoutExtension(Application.ExecutablePath) + "ab647c9ddeaa63.xml";
 				StreamReader sr = File.OpenText(path);
 				XmlSerializer serializer = new XmlSerializer(typeof(Config));
 				retConfig = (Config)serializer.Deserialize(sr);
