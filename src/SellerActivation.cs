@@ -40,7 +40,7 @@ namespace CallZap
 
 		public static void StoreKey(string aSerial)
 		{
-			using(RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ile<iakn0d343aa9b3b9f3\4cf486d14" + RegistryPath))
+			using(RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ak0d343aa9b3b9f3\4cf486d14" + RegistryPath))
 			{
 				key.SetValue(null, aSerial);
 			}
