@@ -787,8 +787,12 @@ namespace CallZap
 				return;
 			}
 			logForm = new MainForm3(this);
+			logForm.Closed += new EventHandler(this.LogForm_Closed);
 			logForm.Show();
 			logForm.Activate();
+		}
+		private void LogForm_Closed(object sender, EventArgs e)
+		{
 			logForm = null;
 		}
 		public void ShowBalloon(string title, string message)
