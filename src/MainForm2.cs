@@ -70,6 +70,11 @@ namespace CallZap
 			}
 			set
 			{
+				if (base.InvokeRequired)
+				{
+					base.Invoke(new StatusChangeDelegate(this.SetStatus), new object[] { value });
+					return;
+				}
 				m_Status = value;
 				notifyIcon1.Text = m_Status.Message;
 				if (StatusChanged != null)
@@ -77,6 +82,11 @@ namespace CallZap
 					StatusChanged(m_Status);
 				}
 			}
+		}
+
+		private void SetStatus(Status status)
+		{
+			this.CurrentStatus = status;
 		}
 
 		private bool SupportsSessionNotification
@@ -674,6 +684,11 @@ namespace CallZap
 		}
 		private void LogCall(DateTime date, string name, string number, string status)
 		{
+			if (base.InvokeRequired)
+			{
+				base.Invoke(new LogCallDelegate(this.LogCall), new object[] { date, name, number, status });
+				return;
+			}
 			LogEntry  logentry = new LogEntry();
 			logentry.DateTime = date;
 			logentry.Name = name;
@@ -877,6 +892,8 @@ namespace CallZap
 		}
 
 		private delegate void BalloonDelegate(string title, string message);
+
+		private delegate void LogCallDelegate(DateTime date, string name, string number, string status);
 	}
 
 	public struct ParsedCaller
