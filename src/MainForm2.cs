@@ -358,6 +358,7 @@ namespace CallZap
 		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			this.Stopping = true;
+			this.notifyIcon1.Visible = false;
 		}
 		private bool DeviceIsOpen(int portNum)
 		{
