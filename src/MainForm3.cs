@@ -598,7 +598,6 @@ namespace CallZap {
 			// 
 			// MainForm3
 			// 
-			this.AutoScaleBaseSize = new System.Drawing.Size(5, 13);
 			this.ClientSize = new System.Drawing.Size(560, 432);
 			this.ContextMenu = this._systemtray;
 			this.Controls.Add(this._tabControlMain);
