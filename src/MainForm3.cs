@@ -885,7 +885,7 @@ namespace CallZap {
 			}
 			if (AppRegKey==null) {
 				try {
-					AppRegKey = Registry.CurrentUser.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
+					AppRegKey = Registry.CurrentUser.CreateSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run");
 				} catch {
 					AppRegKey=null;
 				}
