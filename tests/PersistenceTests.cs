@@ -59,7 +59,7 @@ public class PersistenceTests
 
 		CallLog.Current.Clip(5);
 		CallLog.Reload();
-		Assert.Equal(1, CallLog.Current.LogEntries.Count);
+		Assert.Single(CallLog.Current.LogEntries);
 		Assert.Equal("5550000002", CallLog.Current.LogEntries[0].Number);
 	}
 
