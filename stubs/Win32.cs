@@ -1,5 +1,5 @@
 // Stand-in for Selralix.Utils.Win32 from the maker's utility library, which is not available:
-// ShellExecute hands the file to the system shell; the session calls go to the Windows API.
+// ShellExecute hands the file to the desktop to open; the session calls go to the Windows API.
 using System;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
@@ -12,14 +12,17 @@ namespace Selralix.Utils
 		private const int SE_OK = 33;
 
 		/// <summary>
-		/// Opens the file with its associated program; returns a value over 32 on success,
-		/// else an error code.
+		/// Opens the file with its associated program (on Unix through xdg-open); returns a
+		/// value over 32 on success, else an error code.
 		/// </summary>
 		public static int ShellExecute(int hwnd, string verb, string file, string parameters, string directory, int showCmd)
 		{
 			try
 			{
-				Process.Start(file);
+				if (Environment.OSVersion.Platform == PlatformID.Unix)
+					Process.Start("xdg-open", "\"" + file + "\"");
+				else
+					Process.Start(file);
 				return SE_OK;
 			}
 			catch (Exception)
