@@ -40,7 +40,7 @@ public class MonitorTests
 		string dir = Path.Combine(Path.GetTempPath(), "callzap-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
 		string oldDir = Environment.CurrentDirectory;
-		ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(oldDir, "modem") + "\" \"" + Path.Combine(dir, "COM3") + "\"");
+		ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modem") + "\" \"" + Path.Combine(dir, "COM3") + "\"");
 		info.UseShellExecute = false;
 		info.RedirectStandardInput = true;
 		info.RedirectStandardOutput = true;
