@@ -430,7 +430,7 @@ namespace CallZap
 						modemString = mo["Name"].ToString();
 						this.WriteLog(modemString + "" + mo["Description"].ToString());
 						modemDesc = mo["Description"].ToString();
-						int port = Convert.ToInt32(modemDesc.Substring(3, 1));
+						int port = Convert.ToInt32(mo["AttachedTo"].ToString().Substring(3));
 						if(this.DeviceIsOpen(port))
 						{
 							Config.Instance.Port = port;

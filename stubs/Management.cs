@@ -1,5 +1,5 @@
 // Stand-in for the WMI classes of System.Management, which Mono does not implement. It knows the
-// modems alone (Win32_POTSModem): one for each device file COM1 to COM9 in the working folder.
+// modems alone (Win32_POTSModem): one for each device file COMn in the working folder.
 using System;
 using System.Collections;
 using System.IO;
@@ -15,14 +15,15 @@ namespace System.Management
 			get { return this.m_Properties[propertyName]; }
 		}
 
-		internal ManagementObject(string name, string description)
+		internal ManagementObject(string name, string attachedTo)
 		{
 			this.m_Properties["Name"] = name;
-			this.m_Properties["Description"] = description;
+			this.m_Properties["Description"] = name;
+			this.m_Properties["AttachedTo"] = attachedTo;
 		}
 	}
 
-	public class ManagementObjectCollection
+	public class ManagementObjectCollection : IDisposable
 	{
 		private ArrayList m_Objects;
 
@@ -34,6 +35,10 @@ namespace System.Management
 		public ManagementObjectEnumerator GetEnumerator()
 		{
 			return new ManagementObjectEnumerator(this.m_Objects.GetEnumerator());
+		}
+
+		public void Dispose()
+		{
 		}
 
 		public class ManagementObjectEnumerator : IDisposable
@@ -61,7 +66,7 @@ namespace System.Management
 		}
 	}
 
-	public class ManagementObjectSearcher
+	public class ManagementObjectSearcher : IDisposable
 	{
 		public ManagementObjectSearcher(string queryString)
 		{
@@ -70,12 +75,15 @@ namespace System.Management
 		public ManagementObjectCollection Get()
 		{
 			ArrayList modems = new ArrayList();
-			for (int port = 1; port <= 9; port++)
+			foreach (string file in Directory.GetFiles(".", "COM*"))
 			{
-				if (File.Exists("COM" + port))
-					modems.Add(new ManagementObject("Caller ID modem", "COM" + port + " caller ID modem"));
+				modems.Add(new ManagementObject("Caller ID modem", Path.GetFileName(file)));
 			}
 			return new ManagementObjectCollection(modems);
+		}
+
+		public void Dispose()
+		{
 		}
 	}
 }

@@ -40,7 +40,7 @@ public class MonitorTests
 		string dir = Path.Combine(Path.GetTempPath(), "callzap-" + Guid.NewGuid().ToString("N"));
 		Directory.CreateDirectory(dir);
 		string oldDir = Environment.CurrentDirectory;
-		ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modem") + "\" \"" + Path.Combine(dir, "COM3") + "\"");
+		ProcessStartInfo info = new ProcessStartInfo("python3", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "modem") + "\" \"" + Path.Combine(dir, "COM12") + "\"");
 		info.UseShellExecute = false;
 		info.RedirectStandardInput = true;
 		info.RedirectStandardOutput = true;
@@ -50,7 +50,7 @@ public class MonitorTests
 		Thread program = null;
 		try
 		{
-			WaitFor(delegate() { return File.Exists(Path.Combine(dir, "COM3")); }, 5000);
+			WaitFor(delegate() { return File.Exists(Path.Combine(dir, "COM12")); }, 5000);
 			Config.Instance.ManualPort = false;
 			Config.Instance.NmbrList.Clear();
 			Config.Instance.NmbrList.AddRange(new string[] { "5551111111", "5552222222", "5553333333", "5554444444", "5555555555", "5556666666" });
