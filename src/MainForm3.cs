@@ -904,7 +904,7 @@ namespace CallZap {
 		private void OnUpdateChangelog(object sender, System.EventArgs e) {
 			RegistryKey AppRegKey = null;
 			try {
-				AppRegKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", false);
+				AppRegKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
 			} catch {
 				AppRegKey=null;
 			}
