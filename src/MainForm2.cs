@@ -700,7 +700,7 @@ namespace CallZap
 
 			if(Config.Instance.TaskbarNotify)
 			{
-				ShowBalloon(Application.ProductName + " - Blocked Call!", name + "\r\nCaller ID : " + entry.Number + "\r\nCall Status : " + status);
+				ShowBalloon(Application.ProductName + (status == "" ? " - Incoming Call" : " - Blocked Call!"), name + "\r\nCaller ID : " + entry.Number + "\r\nCall Status : " + status);
 			}
 		}
 

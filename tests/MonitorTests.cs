@@ -70,6 +70,7 @@ public class MonitorTests
 			Assert.Equal("Caller matched Number List.", entry.Status);
 			Assert.Equal("(555) 111-1111", entry.Number);
 			Assert.Contains(HangUp, received);
+			Assert.Contains("Blocked", MainForm2.Instance.taskbarNotifier.Controls[1].Text);
 
 			entry = this.Call("5550000000 TELEMARKETER INC", out received);
 			Assert.Equal("Caller matched Name List.", entry.Status);
@@ -79,6 +80,7 @@ public class MonitorTests
 			entry = this.Call("5557777777 JANE ROE", out received);
 			Assert.Equal("", entry.Status);
 			Assert.DoesNotContain(HangUp, received);
+			Assert.DoesNotContain("Blocked", MainForm2.Instance.taskbarNotifier.Controls[1].Text);
 
 			// the trial blocks on the first five entries of a list only
 			entry = this.Call("5556666666 SIXTH LISTED", out received);
