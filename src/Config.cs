@@ -262,17 +262,22 @@ namespace CallZap
 		public static Config Load()
 		{
 			Config retConfig = null;
+			StreamReader sr = null;
 			try
 			{
 				string path = Path.GetDirectoryName(Application.ExecutablePath) + @"\ak3d71516ca899dc5" + Path.GetFileNameWithoutExtension(Application.ExecutablePath) + "ab647c9ddeaa63.xml";
-				StreamReader sr = File.OpenText(path);
+				sr = File.OpenText(path);
 				XmlSerializer serializer = new XmlSerializer(typeof(Config));
 				retConfig = (Config)serializer.Deserialize(sr);
-				sr.Close();
 			}
 			catch(Exception)
 			{
 				retConfig = new Config();
+			}
+			finally
+			{
+				if(sr != null)
+					sr.Close();
 			}
 
 			return retConfig;
