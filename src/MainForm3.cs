@@ -695,7 +695,8 @@ namespace CallZap {
 			float blu = (float) colorOF.B;
 			for (int i = 0; i <= height; i = i + 2) {
 				// Create a small rectengle in color and shift to paint the background.
-				pevent.Graphics.FillRectangle(new SolidBrush(Color.FromArgb((int) red, (int) grn, (int) blu)),-1, i - 1, width + 1, 2);
+				using (SolidBrush brush = new SolidBrush(Color.FromArgb((int) red, (int) grn, (int) blu)))
+					pevent.Graphics.FillRectangle(brush,-1, i - 1, width + 1, 2);
 				red += factor;
 				grn += grnfactor;
 				blu += blufactor;
