@@ -93,7 +93,7 @@ namespace CallZap
 		{
 			get
 			{
-				return Environment.OSVersion.Platform == PlatformID.Win32NT && (Environment.OSVersion.Version.Major == 5 && Environment.OSVersion.Version.Minor > 0);
+				return Environment.OSVersion.Platform == PlatformID.Win32NT && (Environment.OSVersion.Version.Major > 5 || (Environment.OSVersion.Version.Major == 5 && Environment.OSVersion.Version.Minor > 0));
 			}
 		}
 
