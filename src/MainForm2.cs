@@ -351,9 +351,9 @@ namespace CallZap
 
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
+			TrimLog(1000);
 			this.dThread = new System.Threading.Thread(new ThreadStart(this.Run));
 			this.dThread.Start();
-			TrimLog(1000);
 		}
 		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
