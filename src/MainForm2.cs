@@ -448,6 +448,8 @@ namespace CallZap
 				{
 					m.Dispose();
 				}
+				of.Dispose();
+				s.Dispose();
 			}
 			return false;
 		}
