@@ -426,10 +426,9 @@ namespace CallZap
 					ManagementObject mo= (ManagementObject)m.Current;
 					try
 					{
-						string modemString,modemDesc;
+						string modemString;
 						modemString = mo["Name"].ToString();
 						this.WriteLog(modemString + "" + mo["Description"].ToString());
-						modemDesc = mo["Description"].ToString();
 						int port = Convert.ToInt32(mo["AttachedTo"].ToString().Substring(3));
 						if(this.DeviceIsOpen(port))
 						{
