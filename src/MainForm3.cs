@@ -24,16 +24,16 @@ namespace CallZap {
 		private Selralix.Controls.Action _actionAbout;
 		private Selralix.Controls.Action _actionSupport;
 		private Selralix.Controls.Action _actionDonate;
-		private Selralix.Controls.Action _actionSetLockOut;
+		private Selralix.Controls.Action _actionShowNames;
 		private System.Windows.Forms.Panel _panelTop;
-		private Selralix.Controls.BitmapButton _butAboutD;
+		private Selralix.Controls.BitmapButton _butStatus;
 		private Selralix.Controls.Action _actionUnlockCallZap;
 		private Selralix.Controls.Action _actionAutoRun;
-		private Selralix.Controls.Action _actionAntiStealth;
-		private Selralix.Controls.BitmapButton _butNofiticationsQ;
-		private Selralix.Controls.BitmapButton _butNofiticationsD;
-		private Selralix.Controls.BitmapButton _butLogD;
-		private Selralix.Controls.BitmapButton _butLogQ;
+		private Selralix.Controls.Action _actionShowNmbrs;
+		private Selralix.Controls.BitmapButton _butNmbrs;
+		private Selralix.Controls.BitmapButton _butNames;
+		private Selralix.Controls.BitmapButton _butLog;
+		private Selralix.Controls.BitmapButton _butHelp;
 		private System.Windows.Forms.Label _labelStatus;
 		private System.Windows.Forms.Panel _panelBottom;
 		private Selralix.Magic.Controls.TabControl _tabControlMain;
@@ -43,26 +43,26 @@ namespace CallZap {
 		private System.Windows.Forms.Label _labelLogDate;
 		private System.Windows.Forms.DateTimePicker _dateLog;
 		private System.Windows.Forms.Label _labelLogDT;
-		private Selralix.Magic.Controls.TabPage _pageNotifications;
+		private Selralix.Magic.Controls.TabPage _pageNames;
 		private System.Windows.Forms.TextBox _txtNames;
 		private System.Windows.Forms.Label _labelNames;
-		private Selralix.Magic.Controls.TabPage _pageExceptions;
+		private Selralix.Magic.Controls.TabPage _pageNmbrs;
 		private System.Windows.Forms.TextBox _txtNmbrs;
 		private System.Windows.Forms.Label _labelNmbrs;
-		private Selralix.Magic.Controls.TabPage _pageAbout;
+		private Selralix.Magic.Controls.TabPage _pageStatus;
 		private System.Windows.Forms.Panel _panelAbout;
 		private System.Windows.Forms.Label _labelStatusM;
 		private System.Windows.Forms.Label _labelStatusT;
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.ContextMenu _systemtray;
 		private System.Windows.Forms.MenuItem _menuitemUnlock;
-		private Selralix.Controls.Action _actionGetStatus;
+		private Selralix.Controls.Action _actionShowLog;
 		private Selralix.Controls.Action _actionInitiateOut;
 		private System.Windows.Forms.MenuItem _menuitemInitiateOut;
-		private Selralix.Controls.BitmapButton _butAboutQ;
-		private Selralix.Controls.Action _actionCheckModem;
+		private Selralix.Controls.BitmapButton _butAbout;
+		private Selralix.Controls.Action _actionHelp;
 		private MainForm2 _controller;
-		private Selralix.Controls.Action _actionShowIn;
+		private Selralix.Controls.Action _actionShowStatus;
 		private System.Windows.Forms.CheckBox _checkAcceptUnknown;
 		private System.Windows.Forms.Panel _panelAcceptCalls;
 		private System.Windows.Forms.CheckBox _checkPortMonitor;
@@ -115,11 +115,11 @@ namespace CallZap {
 		private void InitializeComponent() {
 			this.components = new System.ComponentModel.Container();
 			this._actions = new Selralix.Controls.ActionList(this.components);
-			this._actionShowIn = new Selralix.Controls.Action();
-			this._actionSetLockOut = new Selralix.Controls.Action();
-			this._actionGetStatus = new Selralix.Controls.Action();
-			this._actionAntiStealth = new Selralix.Controls.Action();
-			this._actionCheckModem = new Selralix.Controls.Action();
+			this._actionShowStatus = new Selralix.Controls.Action();
+			this._actionShowNames = new Selralix.Controls.Action();
+			this._actionShowLog = new Selralix.Controls.Action();
+			this._actionShowNmbrs = new Selralix.Controls.Action();
+			this._actionHelp = new Selralix.Controls.Action();
 			this._actionAbout = new Selralix.Controls.Action();
 			this._actionSupport = new Selralix.Controls.Action();
 			this._actionLockedOut = new Selralix.Controls.Action();
@@ -133,17 +133,17 @@ namespace CallZap {
 			this._actionDonate = new Selralix.Controls.Action();
 			this._actionInitiateOut = new Selralix.Controls.Action();
 			this._panelTop = new System.Windows.Forms.Panel();
-			this._butAboutD = new Selralix.Controls.BitmapButton();
-			this._butNofiticationsD = new Selralix.Controls.BitmapButton();
-			this._butLogD = new Selralix.Controls.BitmapButton();
-			this._butNofiticationsQ = new Selralix.Controls.BitmapButton();
-			this._butLogQ = new Selralix.Controls.BitmapButton();
-			this._butAboutQ = new Selralix.Controls.BitmapButton();
+			this._butStatus = new Selralix.Controls.BitmapButton();
+			this._butNames = new Selralix.Controls.BitmapButton();
+			this._butLog = new Selralix.Controls.BitmapButton();
+			this._butNmbrs = new Selralix.Controls.BitmapButton();
+			this._butHelp = new Selralix.Controls.BitmapButton();
+			this._butAbout = new Selralix.Controls.BitmapButton();
 			this._panelBottom = new System.Windows.Forms.Panel();
 			this._labelStatusT = new System.Windows.Forms.Label();
 			this._labelStatusM = new System.Windows.Forms.Label();
 			this._tabControlMain = new Selralix.Magic.Controls.TabControl();
-			this._pageAbout = new Selralix.Magic.Controls.TabPage();
+			this._pageStatus = new Selralix.Magic.Controls.TabPage();
 			this._labelAbout = new System.Windows.Forms.Label();
 			this._checkAcceptUnknown = new System.Windows.Forms.CheckBox();
 			this._checkAcceptPrivate = new System.Windows.Forms.CheckBox();
@@ -152,7 +152,7 @@ namespace CallZap {
 			this._portNumber = new System.Windows.Forms.NumericUpDown();
 			this._labelMonitor = new System.Windows.Forms.Label();
 			this._labelKeyMonitor = new System.Windows.Forms.Label();
-			this._pageNotifications = new Selralix.Magic.Controls.TabPage();
+			this._pageNames = new Selralix.Magic.Controls.TabPage();
 			this._labelNames = new System.Windows.Forms.Label();
 			this._txtNames = new System.Windows.Forms.TextBox();
 			this._labelAppMonitor = new System.Windows.Forms.Label();
@@ -164,7 +164,7 @@ namespace CallZap {
 			this._menuGrid = new System.Windows.Forms.ContextMenu();
 			this._menuitemBlockName = new System.Windows.Forms.MenuItem();
 			this._menuitemBlockNmbr = new System.Windows.Forms.MenuItem();
-			this._pageExceptions = new Selralix.Magic.Controls.TabPage();
+			this._pageNmbrs = new Selralix.Magic.Controls.TabPage();
 			this._labelNmbrs = new System.Windows.Forms.Label();
 			this._txtNmbrs = new System.Windows.Forms.TextBox();
 			this._labelPortMonitor = new System.Windows.Forms.Label();
@@ -175,24 +175,24 @@ namespace CallZap {
 			this._panelTop.SuspendLayout();
 			this._panelBottom.SuspendLayout();
 			this._tabControlMain.SuspendLayout();
-			this._pageAbout.SuspendLayout();
-			this._pageNotifications.SuspendLayout();
+			this._pageStatus.SuspendLayout();
+			this._pageNames.SuspendLayout();
 			this._pageLog.SuspendLayout();
 			this._panelLogTop.SuspendLayout();
-			this._pageExceptions.SuspendLayout();
+			this._pageNmbrs.SuspendLayout();
 			this.SuspendLayout();
 			// 
 			// _actions
 			// 
-			this._actionShowIn.Execute += new System.EventHandler(this.OnAbout);
-			this._actionShowIn.Update += new System.EventHandler(this.OnUpdateAbout);
-			this._actionSetLockOut.Execute += new System.EventHandler(this.OnNotifications);
-			this._actionSetLockOut.Update += new System.EventHandler(this.OnUpdateNotifications);
-			this._actionGetStatus.Execute += new System.EventHandler(this.OnLog);
-			this._actionGetStatus.Update += new System.EventHandler(this.OnUpdateLog);
-			this._actionAntiStealth.Execute += new System.EventHandler(this.OnCredits);
-			this._actionCheckModem.Execute += new System.EventHandler(this.OnHelp);
-			this._actionCheckModem.Update += new System.EventHandler(this.OnUpdateHelp);
+			this._actionShowStatus.Execute += new System.EventHandler(this.OnShowStatus);
+			this._actionShowStatus.Update += new System.EventHandler(this.OnUpdateShowStatus);
+			this._actionShowNames.Execute += new System.EventHandler(this.OnShowNames);
+			this._actionShowNames.Update += new System.EventHandler(this.OnUpdateShowNames);
+			this._actionShowLog.Execute += new System.EventHandler(this.OnShowLog);
+			this._actionShowLog.Update += new System.EventHandler(this.OnUpdateShowLog);
+			this._actionShowNmbrs.Execute += new System.EventHandler(this.OnShowNmbrs);
+			this._actionHelp.Execute += new System.EventHandler(this.OnHelp);
+			this._actionHelp.Update += new System.EventHandler(this.OnUpdateHelp);
 			this._actionAbout.Execute += new System.EventHandler(this.OnActionAbout);
 			this._actionSupport.Execute += new System.EventHandler(this.OnActionSupport);
 			this._actionLockedOut.Update += new System.EventHandler(this.OnStatus);
@@ -211,12 +211,12 @@ namespace CallZap {
 			this._actionDonate.Update += new System.EventHandler(this.OnUpdateAddName);
 			this._actionInitiateOut.Execute += new System.EventHandler(this.OnAddNmbr);
 			this._actionInitiateOut.Update += new System.EventHandler(this.OnUpdateAddNmbr);
-			this._actions.SetAction(this._butAboutD, this._actionShowIn);
-			this._actions.SetAction(this._butNofiticationsD, this._actionSetLockOut);
-			this._actions.SetAction(this._butLogD, this._actionGetStatus);
-			this._actions.SetAction(this._butNofiticationsQ, this._actionAntiStealth);
-			this._actions.SetAction(this._butLogQ, this._actionCheckModem);
-			this._actions.SetAction(this._butAboutQ, this._actionAbout);
+			this._actions.SetAction(this._butStatus, this._actionShowStatus);
+			this._actions.SetAction(this._butNames, this._actionShowNames);
+			this._actions.SetAction(this._butLog, this._actionShowLog);
+			this._actions.SetAction(this._butNmbrs, this._actionShowNmbrs);
+			this._actions.SetAction(this._butHelp, this._actionHelp);
+			this._actions.SetAction(this._butAbout, this._actionAbout);
 			this._actions.SetAction(this._labelKeyMonitor, this._actionSupport);
 			this._actions.SetAction(this._labelMonitor, this._actionLockedOut);
 			this._actions.SetAction(this._checkAcceptUnknown, this._actionMute);
@@ -232,65 +232,65 @@ namespace CallZap {
 			// _panelTop
 			// 
 			this._panelTop.BackColor = System.Drawing.Color.Transparent;
-			this._panelTop.Controls.Add(this._butAboutQ);
-			this._panelTop.Controls.Add(this._butLogQ);
-			this._panelTop.Controls.Add(this._butNofiticationsQ);
-			this._panelTop.Controls.Add(this._butLogD);
-			this._panelTop.Controls.Add(this._butNofiticationsD);
-			this._panelTop.Controls.Add(this._butAboutD);
+			this._panelTop.Controls.Add(this._butAbout);
+			this._panelTop.Controls.Add(this._butHelp);
+			this._panelTop.Controls.Add(this._butNmbrs);
+			this._panelTop.Controls.Add(this._butLog);
+			this._panelTop.Controls.Add(this._butNames);
+			this._panelTop.Controls.Add(this._butStatus);
 			this._panelTop.Dock = System.Windows.Forms.DockStyle.Top;
 			this._panelTop.Location = new System.Drawing.Point(0, 0);
 			this._panelTop.Name = "_panelTop";
 			this._panelTop.Size = new System.Drawing.Size(560, 40);
 			this._panelTop.TabIndex = 0;
 			// 
-			// _butAboutD
+			// _butStatus
 			// 
-			this._butAboutD.Location = new System.Drawing.Point(8, 6);
-			this._butAboutD.Name = "_butAboutD";
-			this._butAboutD.Size = new System.Drawing.Size(80, 28);
-			this._butAboutD.TabIndex = 0;
-			this._butAboutD.Text = "Status";
+			this._butStatus.Location = new System.Drawing.Point(8, 6);
+			this._butStatus.Name = "_butStatus";
+			this._butStatus.Size = new System.Drawing.Size(80, 28);
+			this._butStatus.TabIndex = 0;
+			this._butStatus.Text = "Status";
 			// 
-			// _butNofiticationsD
+			// _butNames
 			// 
-			this._butNofiticationsD.Location = new System.Drawing.Point(92, 6);
-			this._butNofiticationsD.Name = "_butNofiticationsD";
-			this._butNofiticationsD.Size = new System.Drawing.Size(80, 28);
-			this._butNofiticationsD.TabIndex = 1;
-			this._butNofiticationsD.Text = "Names";
+			this._butNames.Location = new System.Drawing.Point(92, 6);
+			this._butNames.Name = "_butNames";
+			this._butNames.Size = new System.Drawing.Size(80, 28);
+			this._butNames.TabIndex = 1;
+			this._butNames.Text = "Names";
 			// 
-			// _butLogD
+			// _butLog
 			// 
-			this._butLogD.Location = new System.Drawing.Point(176, 6);
-			this._butLogD.Name = "_butLogD";
-			this._butLogD.Size = new System.Drawing.Size(80, 28);
-			this._butLogD.TabIndex = 2;
-			this._butLogD.Text = "Call Log";
+			this._butLog.Location = new System.Drawing.Point(176, 6);
+			this._butLog.Name = "_butLog";
+			this._butLog.Size = new System.Drawing.Size(80, 28);
+			this._butLog.TabIndex = 2;
+			this._butLog.Text = "Call Log";
 			// 
-			// _butNofiticationsQ
+			// _butNmbrs
 			// 
-			this._butNofiticationsQ.Location = new System.Drawing.Point(260, 6);
-			this._butNofiticationsQ.Name = "_butNofiticationsQ";
-			this._butNofiticationsQ.Size = new System.Drawing.Size(80, 28);
-			this._butNofiticationsQ.TabIndex = 3;
-			this._butNofiticationsQ.Text = "Numbers";
+			this._butNmbrs.Location = new System.Drawing.Point(260, 6);
+			this._butNmbrs.Name = "_butNmbrs";
+			this._butNmbrs.Size = new System.Drawing.Size(80, 28);
+			this._butNmbrs.TabIndex = 3;
+			this._butNmbrs.Text = "Numbers";
 			// 
-			// _butLogQ
+			// _butHelp
 			// 
-			this._butLogQ.Location = new System.Drawing.Point(344, 6);
-			this._butLogQ.Name = "_butLogQ";
-			this._butLogQ.Size = new System.Drawing.Size(80, 28);
-			this._butLogQ.TabIndex = 4;
-			this._butLogQ.Text = "Help";
+			this._butHelp.Location = new System.Drawing.Point(344, 6);
+			this._butHelp.Name = "_butHelp";
+			this._butHelp.Size = new System.Drawing.Size(80, 28);
+			this._butHelp.TabIndex = 4;
+			this._butHelp.Text = "Help";
 			// 
-			// _butAboutQ
+			// _butAbout
 			// 
-			this._butAboutQ.Location = new System.Drawing.Point(428, 6);
-			this._butAboutQ.Name = "_butAboutQ";
-			this._butAboutQ.Size = new System.Drawing.Size(80, 28);
-			this._butAboutQ.TabIndex = 5;
-			this._butAboutQ.Text = "About";
+			this._butAbout.Location = new System.Drawing.Point(428, 6);
+			this._butAbout.Name = "_butAbout";
+			this._butAbout.Size = new System.Drawing.Size(80, 28);
+			this._butAbout.TabIndex = 5;
+			this._butAbout.Text = "About";
 			// 
 			// _panelBottom
 			// 
@@ -322,10 +322,10 @@ namespace CallZap {
 			// 
 			// _tabControlMain
 			// 
-			this._tabControlMain.Controls.Add(this._pageAbout);
-			this._tabControlMain.Controls.Add(this._pageNotifications);
+			this._tabControlMain.Controls.Add(this._pageStatus);
+			this._tabControlMain.Controls.Add(this._pageNames);
 			this._tabControlMain.Controls.Add(this._pageLog);
-			this._tabControlMain.Controls.Add(this._pageExceptions);
+			this._tabControlMain.Controls.Add(this._pageNmbrs);
 			this._tabControlMain.Dock = System.Windows.Forms.DockStyle.Fill;
 			this._tabControlMain.Location = new System.Drawing.Point(0, 40);
 			this._tabControlMain.Name = "_tabControlMain";
@@ -333,21 +333,21 @@ namespace CallZap {
 			this._tabControlMain.Size = new System.Drawing.Size(560, 368);
 			this._tabControlMain.TabIndex = 1;
 			// 
-			// _pageAbout
+			// _pageStatus
 			// 
-			this._pageAbout.Controls.Add(this._labelKeyMonitor);
-			this._pageAbout.Controls.Add(this._labelMonitor);
-			this._pageAbout.Controls.Add(this._portNumber);
-			this._pageAbout.Controls.Add(this._checkPortMonitor);
-			this._pageAbout.Controls.Add(this._checkMonitor);
-			this._pageAbout.Controls.Add(this._checkAcceptPrivate);
-			this._pageAbout.Controls.Add(this._checkAcceptUnknown);
-			this._pageAbout.Controls.Add(this._labelAbout);
-			this._pageAbout.Location = new System.Drawing.Point(4, 22);
-			this._pageAbout.Name = "_pageAbout";
-			this._pageAbout.Size = new System.Drawing.Size(552, 342);
-			this._pageAbout.TabIndex = 0;
-			this._pageAbout.Text = "Status";
+			this._pageStatus.Controls.Add(this._labelKeyMonitor);
+			this._pageStatus.Controls.Add(this._labelMonitor);
+			this._pageStatus.Controls.Add(this._portNumber);
+			this._pageStatus.Controls.Add(this._checkPortMonitor);
+			this._pageStatus.Controls.Add(this._checkMonitor);
+			this._pageStatus.Controls.Add(this._checkAcceptPrivate);
+			this._pageStatus.Controls.Add(this._checkAcceptUnknown);
+			this._pageStatus.Controls.Add(this._labelAbout);
+			this._pageStatus.Location = new System.Drawing.Point(4, 22);
+			this._pageStatus.Name = "_pageStatus";
+			this._pageStatus.Size = new System.Drawing.Size(552, 342);
+			this._pageStatus.TabIndex = 0;
+			this._pageStatus.Text = "Status";
 			// 
 			// _labelAbout
 			// 
@@ -430,16 +430,16 @@ namespace CallZap {
 			this._labelKeyMonitor.TabIndex = 7;
 			this._labelKeyMonitor.Text = "Support";
 			// 
-			// _pageNotifications
+			// _pageNames
 			// 
-			this._pageNotifications.Controls.Add(this._labelAppMonitor);
-			this._pageNotifications.Controls.Add(this._txtNames);
-			this._pageNotifications.Controls.Add(this._labelNames);
-			this._pageNotifications.Location = new System.Drawing.Point(4, 22);
-			this._pageNotifications.Name = "_pageNotifications";
-			this._pageNotifications.Size = new System.Drawing.Size(552, 342);
-			this._pageNotifications.TabIndex = 1;
-			this._pageNotifications.Text = "Names";
+			this._pageNames.Controls.Add(this._labelAppMonitor);
+			this._pageNames.Controls.Add(this._txtNames);
+			this._pageNames.Controls.Add(this._labelNames);
+			this._pageNames.Location = new System.Drawing.Point(4, 22);
+			this._pageNames.Name = "_pageNames";
+			this._pageNames.Size = new System.Drawing.Size(552, 342);
+			this._pageNames.TabIndex = 1;
+			this._pageNames.Text = "Names";
 			// 
 			// _labelNames
 			// 
@@ -538,16 +538,16 @@ namespace CallZap {
 			this._menuitemBlockNmbr.Index = 1;
 			this._menuitemBlockNmbr.Text = "Block This Number";
 			// 
-			// _pageExceptions
+			// _pageNmbrs
 			// 
-			this._pageExceptions.Controls.Add(this._labelPortMonitor);
-			this._pageExceptions.Controls.Add(this._txtNmbrs);
-			this._pageExceptions.Controls.Add(this._labelNmbrs);
-			this._pageExceptions.Location = new System.Drawing.Point(4, 22);
-			this._pageExceptions.Name = "_pageExceptions";
-			this._pageExceptions.Size = new System.Drawing.Size(552, 342);
-			this._pageExceptions.TabIndex = 3;
-			this._pageExceptions.Text = "Numbers";
+			this._pageNmbrs.Controls.Add(this._labelPortMonitor);
+			this._pageNmbrs.Controls.Add(this._txtNmbrs);
+			this._pageNmbrs.Controls.Add(this._labelNmbrs);
+			this._pageNmbrs.Location = new System.Drawing.Point(4, 22);
+			this._pageNmbrs.Name = "_pageNmbrs";
+			this._pageNmbrs.Size = new System.Drawing.Size(552, 342);
+			this._pageNmbrs.TabIndex = 3;
+			this._pageNmbrs.Text = "Numbers";
 			// 
 			// _labelNmbrs
 			// 
@@ -615,11 +615,11 @@ namespace CallZap {
 			this._panelTop.ResumeLayout(false);
 			this._panelBottom.ResumeLayout(false);
 			this._tabControlMain.ResumeLayout(false);
-			this._pageAbout.ResumeLayout(false);
-			this._pageNotifications.ResumeLayout(false);
+			this._pageStatus.ResumeLayout(false);
+			this._pageNames.ResumeLayout(false);
 			this._pageLog.ResumeLayout(false);
 			this._panelLogTop.ResumeLayout(false);
-			this._pageExceptions.ResumeLayout(false);
+			this._pageNmbrs.ResumeLayout(false);
 			this.ResumeLayout(false);
 
 		}
@@ -798,30 +798,30 @@ namespace CallZap {
 		private void OnUnused(object sender, System.EventArgs e) {
 		}
 
-		private void OnAbout(object sender, System.EventArgs e) {
+		private void OnShowStatus(object sender, System.EventArgs e) {
 			this._tabControlMain.SelectedTab = this._tabControlMain.TabPages[0];
-			this._butNofiticationsD.ButtonDown = false;
-			this._butLogD.ButtonDown = false;
+			this._butNames.ButtonDown = false;
+			this._butLog.ButtonDown = false;
 		}
 
-		private void OnUpdateAbout(object sender, System.EventArgs e) {
-			this._butAboutD.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[0]));
+		private void OnUpdateShowStatus(object sender, System.EventArgs e) {
+			this._butStatus.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[0]));
 		}
 
-		private void OnNotifications(object sender, System.EventArgs e) {
+		private void OnShowNames(object sender, System.EventArgs e) {
 			this._tabControlMain.SelectedTab = this._tabControlMain.TabPages[1];
 		}
 
-		private void OnUpdateNotifications(object sender, System.EventArgs e) {
-			this._butNofiticationsD.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[1]));
+		private void OnUpdateShowNames(object sender, System.EventArgs e) {
+			this._butNames.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[1]));
 		}
 
-		private void OnLog(object sender, System.EventArgs e) {
+		private void OnShowLog(object sender, System.EventArgs e) {
 			this._tabControlMain.SelectedTab = this._tabControlMain.TabPages[2];
 		}
 
-		private void OnUpdateLog(object sender, System.EventArgs e) {
-			this._butLogD.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[2]));
+		private void OnUpdateShowLog(object sender, System.EventArgs e) {
+			this._butLog.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[2]));
 		}
 
 		private void OnSelectDate(object sender, System.EventArgs e) {
@@ -870,11 +870,11 @@ namespace CallZap {
 			((Selralix.Controls.Action)sender).Enabled = (this._gridLog.SelectedRow != null);
 		}
 
-		private void OnCredits(object sender, System.EventArgs e) {
+		private void OnShowNmbrs(object sender, System.EventArgs e) {
 			this._tabControlMain.SelectedTab = this._tabControlMain.TabPages[3];
 		}
 
-		private void OnUpdateCredits(object sender, System.EventArgs e) {
+		private void OnUpdateShowNmbrs(object sender, System.EventArgs e) {
 		}
 
 		private void OnChangelog(object sender, System.EventArgs e) {

@@ -79,7 +79,7 @@ public class PersistenceTests
 		try
 		{
 			window.Show();
-			((Button)Field(window, "_butLogD")).PerformClick();
+			((Button)Field(window, "_butLog")).PerformClick();
 			StringGrid grid = (StringGrid)Field(window, "_gridLog");
 			Assert.Equal(2, grid.Count);
 
