@@ -17,10 +17,10 @@ namespace CallZap {
 	public class MainForm3 : System.Windows.Forms.Form {
 		private System.Drawing.Rectangle _zoomedRect;
 		private Selralix.Controls.ActionList _actions;
-		private Selralix.Controls.Action _actionLockedOut;
-		private Selralix.Controls.Action _actionCall;
+		private Selralix.Controls.Action _actionTrial;
+		private Selralix.Controls.Action _actionBlockPrivate;
 		private Selralix.Controls.Action _actionExit;
-		private Selralix.Controls.Action _actionMute;
+		private Selralix.Controls.Action _actionBlockUnknown;
 		private Selralix.Controls.Action _actionAbout;
 		private Selralix.Controls.Action _actionSupport;
 		private Selralix.Controls.Action _actionDonate;
@@ -63,19 +63,19 @@ namespace CallZap {
 		private Selralix.Controls.Action _actionHelp;
 		private MainForm2 _controller;
 		private Selralix.Controls.Action _actionShowStatus;
-		private System.Windows.Forms.CheckBox _checkAcceptUnknown;
+		private System.Windows.Forms.CheckBox _checkBlockUnknown;
 		private System.Windows.Forms.Panel _panelAcceptCalls;
-		private System.Windows.Forms.CheckBox _checkPortMonitor;
+		private System.Windows.Forms.CheckBox _checkManualPort;
 		private System.Windows.Forms.CheckBox _checkAppMonitor;
-		private System.Windows.Forms.CheckBox _checkMonitor;
-		private System.Windows.Forms.Label _labelMonitor;
-		private System.Windows.Forms.Label _labelAppMonitor;
-		private System.Windows.Forms.Label _labelPortMonitor;
-		private System.Windows.Forms.Label _labelKeyMonitor;
+		private System.Windows.Forms.CheckBox _checkAutoRun;
+		private System.Windows.Forms.Label _labelTrial;
+		private System.Windows.Forms.Label _labelNamesTrial;
+		private System.Windows.Forms.Label _labelNmbrsTrial;
+		private System.Windows.Forms.Label _labelSupport;
 		private System.Windows.Forms.Label _labelAbout;
 		private System.Windows.Forms.Panel _panelMonitors;
-		private System.Windows.Forms.CheckBox _checkAcceptPrivate;
-		private Selralix.Controls.Action _actionSetMonitor;
+		private System.Windows.Forms.CheckBox _checkBlockPrivate;
+		private Selralix.Controls.Action _actionManualPort;
 		private System.Windows.Forms.NumericUpDown _portNumber;
 		private Selralix.Controls.Action _actionPortNumber;
 		private System.Windows.Forms.Panel _panelPort;
@@ -94,7 +94,7 @@ namespace CallZap {
 			this.ClientSize = new Size(Config.Instance.FrmCallZapWidth, Config.Instance.FrmCallZapHeight);
 			if (Config.Instance.FrmCallZapMaximized)
 				this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
-			this._checkPortMonitor.Checked = Config.Instance.ManualPort;
+			this._checkManualPort.Checked = Config.Instance.ManualPort;
 			if (Config.Instance.Port >= 1 && Config.Instance.Port <= 9)
 				this._portNumber.Value = Config.Instance.Port;
 			this._portNumber.ValueChanged += new System.EventHandler(this.OnSetPortNumber);
@@ -122,11 +122,11 @@ namespace CallZap {
 			this._actionHelp = new Selralix.Controls.Action();
 			this._actionAbout = new Selralix.Controls.Action();
 			this._actionSupport = new Selralix.Controls.Action();
-			this._actionLockedOut = new Selralix.Controls.Action();
-			this._actionMute = new Selralix.Controls.Action();
-			this._actionCall = new Selralix.Controls.Action();
+			this._actionTrial = new Selralix.Controls.Action();
+			this._actionBlockUnknown = new Selralix.Controls.Action();
+			this._actionBlockPrivate = new Selralix.Controls.Action();
 			this._actionAutoRun = new Selralix.Controls.Action();
-			this._actionSetMonitor = new Selralix.Controls.Action();
+			this._actionManualPort = new Selralix.Controls.Action();
 			this._actionPortNumber = new Selralix.Controls.Action();
 			this._actionUnlockCallZap = new Selralix.Controls.Action();
 			this._actionExit = new Selralix.Controls.Action();
@@ -145,17 +145,17 @@ namespace CallZap {
 			this._tabControlMain = new Selralix.Magic.Controls.TabControl();
 			this._pageStatus = new Selralix.Magic.Controls.TabPage();
 			this._labelAbout = new System.Windows.Forms.Label();
-			this._checkAcceptUnknown = new System.Windows.Forms.CheckBox();
-			this._checkAcceptPrivate = new System.Windows.Forms.CheckBox();
-			this._checkMonitor = new System.Windows.Forms.CheckBox();
-			this._checkPortMonitor = new System.Windows.Forms.CheckBox();
+			this._checkBlockUnknown = new System.Windows.Forms.CheckBox();
+			this._checkBlockPrivate = new System.Windows.Forms.CheckBox();
+			this._checkAutoRun = new System.Windows.Forms.CheckBox();
+			this._checkManualPort = new System.Windows.Forms.CheckBox();
 			this._portNumber = new System.Windows.Forms.NumericUpDown();
-			this._labelMonitor = new System.Windows.Forms.Label();
-			this._labelKeyMonitor = new System.Windows.Forms.Label();
+			this._labelTrial = new System.Windows.Forms.Label();
+			this._labelSupport = new System.Windows.Forms.Label();
 			this._pageNames = new Selralix.Magic.Controls.TabPage();
 			this._labelNames = new System.Windows.Forms.Label();
 			this._txtNames = new System.Windows.Forms.TextBox();
-			this._labelAppMonitor = new System.Windows.Forms.Label();
+			this._labelNamesTrial = new System.Windows.Forms.Label();
 			this._pageLog = new Selralix.Magic.Controls.TabPage();
 			this._panelLogTop = new System.Windows.Forms.Panel();
 			this._labelLogDate = new System.Windows.Forms.Label();
@@ -167,7 +167,7 @@ namespace CallZap {
 			this._pageNmbrs = new Selralix.Magic.Controls.TabPage();
 			this._labelNmbrs = new System.Windows.Forms.Label();
 			this._txtNmbrs = new System.Windows.Forms.TextBox();
-			this._labelPortMonitor = new System.Windows.Forms.Label();
+			this._labelNmbrsTrial = new System.Windows.Forms.Label();
 			this._systemtray = new System.Windows.Forms.ContextMenu();
 			this._menuitemUnlock = new System.Windows.Forms.MenuItem();
 			this._menuitemInitiateOut = new System.Windows.Forms.MenuItem();
@@ -195,14 +195,14 @@ namespace CallZap {
 			this._actionHelp.Update += new System.EventHandler(this.OnUpdateHelp);
 			this._actionAbout.Execute += new System.EventHandler(this.OnActionAbout);
 			this._actionSupport.Execute += new System.EventHandler(this.OnActionSupport);
-			this._actionLockedOut.Update += new System.EventHandler(this.OnStatus);
-			this._actionMute.Execute += new System.EventHandler(this.OnActionPrivate);
-			this._actionMute.Update += new System.EventHandler(this.OnUpdatePrivate);
-			this._actionCall.Execute += new System.EventHandler(this.OnActionBlock);
-			this._actionCall.Update += new System.EventHandler(this.OnUpdateBlock);
-			this._actionAutoRun.Execute += new System.EventHandler(this.OnChangelog);
-			this._actionAutoRun.Update += new System.EventHandler(this.OnUpdateChangelog);
-			this._actionSetMonitor.Execute += new System.EventHandler(this.OnManualPort);
+			this._actionTrial.Update += new System.EventHandler(this.OnUpdateTrial);
+			this._actionBlockUnknown.Execute += new System.EventHandler(this.OnActionBlockUnknown);
+			this._actionBlockUnknown.Update += new System.EventHandler(this.OnUpdateBlockUnknown);
+			this._actionBlockPrivate.Execute += new System.EventHandler(this.OnActionBlockPrivate);
+			this._actionBlockPrivate.Update += new System.EventHandler(this.OnUpdateBlockPrivate);
+			this._actionAutoRun.Execute += new System.EventHandler(this.OnAutoRun);
+			this._actionAutoRun.Update += new System.EventHandler(this.OnUpdateAutoRun);
+			this._actionManualPort.Execute += new System.EventHandler(this.OnManualPort);
 			this._actionPortNumber.Update += new System.EventHandler(this.OnUpdateSetPortNumber);
 			this._actionUnlockCallZap.Execute += new System.EventHandler(this.OnUnlock);
 			this._actionUnlockCallZap.Update += new System.EventHandler(this.OnUpdateLocked);
@@ -217,12 +217,12 @@ namespace CallZap {
 			this._actions.SetAction(this._butNmbrs, this._actionShowNmbrs);
 			this._actions.SetAction(this._butHelp, this._actionHelp);
 			this._actions.SetAction(this._butAbout, this._actionAbout);
-			this._actions.SetAction(this._labelKeyMonitor, this._actionSupport);
-			this._actions.SetAction(this._labelMonitor, this._actionLockedOut);
-			this._actions.SetAction(this._checkAcceptUnknown, this._actionMute);
-			this._actions.SetAction(this._checkAcceptPrivate, this._actionCall);
-			this._actions.SetAction(this._checkMonitor, this._actionAutoRun);
-			this._actions.SetAction(this._checkPortMonitor, this._actionSetMonitor);
+			this._actions.SetAction(this._labelSupport, this._actionSupport);
+			this._actions.SetAction(this._labelTrial, this._actionTrial);
+			this._actions.SetAction(this._checkBlockUnknown, this._actionBlockUnknown);
+			this._actions.SetAction(this._checkBlockPrivate, this._actionBlockPrivate);
+			this._actions.SetAction(this._checkAutoRun, this._actionAutoRun);
+			this._actions.SetAction(this._checkManualPort, this._actionManualPort);
 			this._actions.SetAction(this._portNumber, this._actionPortNumber);
 			this._actions.SetAction(this._menuitemUnlock, this._actionUnlockCallZap);
 			this._actions.SetAction(this._menuitemInitiateOut, this._actionExit);
@@ -335,13 +335,13 @@ namespace CallZap {
 			// 
 			// _pageStatus
 			// 
-			this._pageStatus.Controls.Add(this._labelKeyMonitor);
-			this._pageStatus.Controls.Add(this._labelMonitor);
+			this._pageStatus.Controls.Add(this._labelSupport);
+			this._pageStatus.Controls.Add(this._labelTrial);
 			this._pageStatus.Controls.Add(this._portNumber);
-			this._pageStatus.Controls.Add(this._checkPortMonitor);
-			this._pageStatus.Controls.Add(this._checkMonitor);
-			this._pageStatus.Controls.Add(this._checkAcceptPrivate);
-			this._pageStatus.Controls.Add(this._checkAcceptUnknown);
+			this._pageStatus.Controls.Add(this._checkManualPort);
+			this._pageStatus.Controls.Add(this._checkAutoRun);
+			this._pageStatus.Controls.Add(this._checkBlockPrivate);
+			this._pageStatus.Controls.Add(this._checkBlockUnknown);
 			this._pageStatus.Controls.Add(this._labelAbout);
 			this._pageStatus.Location = new System.Drawing.Point(4, 22);
 			this._pageStatus.Name = "_pageStatus";
@@ -356,40 +356,40 @@ namespace CallZap {
 			this._labelAbout.Size = new System.Drawing.Size(520, 16);
 			this._labelAbout.TabIndex = 0;
 			// 
-			// _checkAcceptUnknown
+			// _checkBlockUnknown
 			// 
-			this._checkAcceptUnknown.AutoCheck = false;
-			this._checkAcceptUnknown.Location = new System.Drawing.Point(16, 48);
-			this._checkAcceptUnknown.Name = "_checkAcceptUnknown";
-			this._checkAcceptUnknown.Size = new System.Drawing.Size(240, 20);
-			this._checkAcceptUnknown.TabIndex = 1;
-			this._checkAcceptUnknown.Text = "Block unknown callers";
+			this._checkBlockUnknown.AutoCheck = false;
+			this._checkBlockUnknown.Location = new System.Drawing.Point(16, 48);
+			this._checkBlockUnknown.Name = "_checkBlockUnknown";
+			this._checkBlockUnknown.Size = new System.Drawing.Size(240, 20);
+			this._checkBlockUnknown.TabIndex = 1;
+			this._checkBlockUnknown.Text = "Block unknown callers";
 			// 
-			// _checkAcceptPrivate
+			// _checkBlockPrivate
 			// 
-			this._checkAcceptPrivate.AutoCheck = false;
-			this._checkAcceptPrivate.Location = new System.Drawing.Point(16, 72);
-			this._checkAcceptPrivate.Name = "_checkAcceptPrivate";
-			this._checkAcceptPrivate.Size = new System.Drawing.Size(240, 20);
-			this._checkAcceptPrivate.TabIndex = 2;
-			this._checkAcceptPrivate.Text = "Block private callers";
+			this._checkBlockPrivate.AutoCheck = false;
+			this._checkBlockPrivate.Location = new System.Drawing.Point(16, 72);
+			this._checkBlockPrivate.Name = "_checkBlockPrivate";
+			this._checkBlockPrivate.Size = new System.Drawing.Size(240, 20);
+			this._checkBlockPrivate.TabIndex = 2;
+			this._checkBlockPrivate.Text = "Block private callers";
 			// 
-			// _checkMonitor
+			// _checkAutoRun
 			// 
-			this._checkMonitor.AutoCheck = false;
-			this._checkMonitor.Location = new System.Drawing.Point(16, 96);
-			this._checkMonitor.Name = "_checkMonitor";
-			this._checkMonitor.Size = new System.Drawing.Size(240, 20);
-			this._checkMonitor.TabIndex = 3;
-			this._checkMonitor.Text = "Start with Windows";
+			this._checkAutoRun.AutoCheck = false;
+			this._checkAutoRun.Location = new System.Drawing.Point(16, 96);
+			this._checkAutoRun.Name = "_checkAutoRun";
+			this._checkAutoRun.Size = new System.Drawing.Size(240, 20);
+			this._checkAutoRun.TabIndex = 3;
+			this._checkAutoRun.Text = "Start with Windows";
 			// 
-			// _checkPortMonitor
+			// _checkManualPort
 			// 
-			this._checkPortMonitor.Location = new System.Drawing.Point(16, 128);
-			this._checkPortMonitor.Name = "_checkPortMonitor";
-			this._checkPortMonitor.Size = new System.Drawing.Size(112, 20);
-			this._checkPortMonitor.TabIndex = 4;
-			this._checkPortMonitor.Text = "Use COM port";
+			this._checkManualPort.Location = new System.Drawing.Point(16, 128);
+			this._checkManualPort.Name = "_checkManualPort";
+			this._checkManualPort.Size = new System.Drawing.Size(112, 20);
+			this._checkManualPort.TabIndex = 4;
+			this._checkManualPort.Text = "Use COM port";
 			// 
 			// _portNumber
 			// 
@@ -413,26 +413,26 @@ namespace CallZap {
 				0,
 				0});
 			// 
-			// _labelMonitor
+			// _labelTrial
 			// 
-			this._labelMonitor.Location = new System.Drawing.Point(16, 168);
-			this._labelMonitor.Name = "_labelMonitor";
-			this._labelMonitor.Size = new System.Drawing.Size(520, 16);
-			this._labelMonitor.TabIndex = 6;
+			this._labelTrial.Location = new System.Drawing.Point(16, 168);
+			this._labelTrial.Name = "_labelTrial";
+			this._labelTrial.Size = new System.Drawing.Size(520, 16);
+			this._labelTrial.TabIndex = 6;
 			// 
-			// _labelKeyMonitor
+			// _labelSupport
 			// 
-			this._labelKeyMonitor.Cursor = System.Windows.Forms.Cursors.Hand;
-			this._labelKeyMonitor.ForeColor = System.Drawing.Color.Blue;
-			this._labelKeyMonitor.Location = new System.Drawing.Point(16, 196);
-			this._labelKeyMonitor.Name = "_labelKeyMonitor";
-			this._labelKeyMonitor.Size = new System.Drawing.Size(120, 16);
-			this._labelKeyMonitor.TabIndex = 7;
-			this._labelKeyMonitor.Text = "Support";
+			this._labelSupport.Cursor = System.Windows.Forms.Cursors.Hand;
+			this._labelSupport.ForeColor = System.Drawing.Color.Blue;
+			this._labelSupport.Location = new System.Drawing.Point(16, 196);
+			this._labelSupport.Name = "_labelSupport";
+			this._labelSupport.Size = new System.Drawing.Size(120, 16);
+			this._labelSupport.TabIndex = 7;
+			this._labelSupport.Text = "Support";
 			// 
 			// _pageNames
 			// 
-			this._pageNames.Controls.Add(this._labelAppMonitor);
+			this._pageNames.Controls.Add(this._labelNamesTrial);
 			this._pageNames.Controls.Add(this._txtNames);
 			this._pageNames.Controls.Add(this._labelNames);
 			this._pageNames.Location = new System.Drawing.Point(4, 22);
@@ -463,14 +463,14 @@ namespace CallZap {
 			this._txtNames.TabIndex = 1;
 			this._txtNames.TextChanged += new System.EventHandler(this.UpdateNames);
 			// 
-			// _labelAppMonitor
+			// _labelNamesTrial
 			// 
-			this._labelAppMonitor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this._labelAppMonitor.Location = new System.Drawing.Point(8, 318);
-			this._labelAppMonitor.Name = "_labelAppMonitor";
-			this._labelAppMonitor.Size = new System.Drawing.Size(536, 16);
-			this._labelAppMonitor.TabIndex = 2;
-			this._labelAppMonitor.Text = "The trial version blocks the first five names of the list only.";
+			this._labelNamesTrial.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this._labelNamesTrial.Location = new System.Drawing.Point(8, 318);
+			this._labelNamesTrial.Name = "_labelNamesTrial";
+			this._labelNamesTrial.Size = new System.Drawing.Size(536, 16);
+			this._labelNamesTrial.TabIndex = 2;
+			this._labelNamesTrial.Text = "The trial version blocks the first five names of the list only.";
 			// 
 			// _pageLog
 			// 
@@ -540,7 +540,7 @@ namespace CallZap {
 			// 
 			// _pageNmbrs
 			// 
-			this._pageNmbrs.Controls.Add(this._labelPortMonitor);
+			this._pageNmbrs.Controls.Add(this._labelNmbrsTrial);
 			this._pageNmbrs.Controls.Add(this._txtNmbrs);
 			this._pageNmbrs.Controls.Add(this._labelNmbrs);
 			this._pageNmbrs.Location = new System.Drawing.Point(4, 22);
@@ -571,14 +571,14 @@ namespace CallZap {
 			this._txtNmbrs.TabIndex = 1;
 			this._txtNmbrs.TextChanged += new System.EventHandler(this.UpdateNmbrs);
 			// 
-			// _labelPortMonitor
+			// _labelNmbrsTrial
 			// 
-			this._labelPortMonitor.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-			this._labelPortMonitor.Location = new System.Drawing.Point(8, 318);
-			this._labelPortMonitor.Name = "_labelPortMonitor";
-			this._labelPortMonitor.Size = new System.Drawing.Size(536, 16);
-			this._labelPortMonitor.TabIndex = 2;
-			this._labelPortMonitor.Text = "The trial version blocks the first five numbers of the list only.";
+			this._labelNmbrsTrial.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+			this._labelNmbrsTrial.Location = new System.Drawing.Point(8, 318);
+			this._labelNmbrsTrial.Name = "_labelNmbrsTrial";
+			this._labelNmbrsTrial.Size = new System.Drawing.Size(536, 16);
+			this._labelNmbrsTrial.TabIndex = 2;
+			this._labelNmbrsTrial.Text = "The trial version blocks the first five numbers of the list only.";
 			// 
 			// _systemtray
 			// 
@@ -743,8 +743,8 @@ namespace CallZap {
 
 		private void OnUpdateLocked(object sender, System.EventArgs e) {
 			((Selralix.Controls.Action)sender).Visible = MainForm2.IsTrial;
-			_labelAppMonitor.Visible = MainForm2.IsTrial;
-			_labelPortMonitor.Visible = MainForm2.IsTrial;
+			_labelNamesTrial.Visible = MainForm2.IsTrial;
+			_labelNmbrsTrial.Visible = MainForm2.IsTrial;
 		}
 
 		private void OnActionExit(object sender, System.EventArgs e) {
@@ -754,19 +754,19 @@ namespace CallZap {
 		private void OnCheckModem(object sender, System.EventArgs e) {
 		}
 
-		private void OnActionPrivate(object sender, System.EventArgs e) {
+		private void OnActionBlockUnknown(object sender, System.EventArgs e) {
 			Config.Instance.BlockUnknown = !Config.Instance.BlockUnknown;
 		}
 
-		private void OnUpdatePrivate(object sender, System.EventArgs e) {
+		private void OnUpdateBlockUnknown(object sender, System.EventArgs e) {
 			((Selralix.Controls.Action)sender).Checked = Config.Instance.BlockUnknown;
 		}
 
-		private void OnActionBlock(object sender, System.EventArgs e) {
+		private void OnActionBlockPrivate(object sender, System.EventArgs e) {
 			Config.Instance.BlockPrivate = !Config.Instance.BlockPrivate;
 		}
 
-		private void OnUpdateBlock(object sender, System.EventArgs e) {
+		private void OnUpdateBlockPrivate(object sender, System.EventArgs e) {
 			((Selralix.Controls.Action)sender).Checked = Config.Instance.BlockPrivate;
 		}
 
@@ -877,7 +877,7 @@ namespace CallZap {
 		private void OnUpdateShowNmbrs(object sender, System.EventArgs e) {
 		}
 
-		private void OnChangelog(object sender, System.EventArgs e) {
+		private void OnAutoRun(object sender, System.EventArgs e) {
 			RegistryKey AppRegKey = null;
 			try {
 				AppRegKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
@@ -902,7 +902,7 @@ namespace CallZap {
 			}
 		}
 
-		private void OnUpdateChangelog(object sender, System.EventArgs e) {
+		private void OnUpdateAutoRun(object sender, System.EventArgs e) {
 			RegistryKey AppRegKey = null;
 			try {
 				AppRegKey = Registry.LocalMachine.OpenSubKey("Software\\Microsoft\\Windows\\CurrentVersion\\Run", true);
@@ -917,7 +917,7 @@ namespace CallZap {
 			}
 		}
 
-		private void OnStatus(object sender, System.EventArgs e) {
+		private void OnUpdateTrial(object sender, System.EventArgs e) {
 			if (MainForm2.IsTrial) {
 				int days = TrialLicense.GetRemainingDays(15);
 				string s;
@@ -925,7 +925,7 @@ namespace CallZap {
 					s = " second";
 				else
 					s = " seconds";
-				this._actionLockedOut.Text = days.ToString() + s + " since last call, system is active.";
+				this._actionTrial.Text = days.ToString() + s + " since last call, system is active.";
 			}
 		}
 
