@@ -15,7 +15,7 @@ using mwDebug = System.Diagnostics.Debug;
 
 namespace CallZap {
 	public class MainForm3 : System.Windows.Forms.Form {
-		private System.Drawing.Rectangle _zoomedRect;
+		private System.Drawing.Rectangle _normalBounds;
 		private Selralix.Controls.ActionList _actions;
 		private Selralix.Controls.Action _actionTrial;
 		private Selralix.Controls.Action _actionBlockPrivate;
@@ -23,7 +23,7 @@ namespace CallZap {
 		private Selralix.Controls.Action _actionBlockUnknown;
 		private Selralix.Controls.Action _actionAbout;
 		private Selralix.Controls.Action _actionSupport;
-		private Selralix.Controls.Action _actionDonate;
+		private Selralix.Controls.Action _actionBlockName;
 		private Selralix.Controls.Action _actionShowNames;
 		private System.Windows.Forms.Panel _panelTop;
 		private Selralix.Controls.BitmapButton _butStatus;
@@ -54,11 +54,11 @@ namespace CallZap {
 		private System.Windows.Forms.Label _labelStatusM;
 		private System.Windows.Forms.Label _labelStatusT;
 		private System.ComponentModel.IContainer components;
-		private System.Windows.Forms.ContextMenu _systemtray;
+		private System.Windows.Forms.ContextMenu _menuWindow;
 		private System.Windows.Forms.MenuItem _menuitemUnlock;
 		private Selralix.Controls.Action _actionShowLog;
-		private Selralix.Controls.Action _actionInitiateOut;
-		private System.Windows.Forms.MenuItem _menuitemInitiateOut;
+		private Selralix.Controls.Action _actionBlockNmbr;
+		private System.Windows.Forms.MenuItem _menuitemExit;
 		private Selralix.Controls.BitmapButton _butAbout;
 		private Selralix.Controls.Action _actionHelp;
 		private MainForm2 _controller;
@@ -130,8 +130,8 @@ namespace CallZap {
 			this._actionPortNumber = new Selralix.Controls.Action();
 			this._actionUnlockCallZap = new Selralix.Controls.Action();
 			this._actionExit = new Selralix.Controls.Action();
-			this._actionDonate = new Selralix.Controls.Action();
-			this._actionInitiateOut = new Selralix.Controls.Action();
+			this._actionBlockName = new Selralix.Controls.Action();
+			this._actionBlockNmbr = new Selralix.Controls.Action();
 			this._panelTop = new System.Windows.Forms.Panel();
 			this._butStatus = new Selralix.Controls.BitmapButton();
 			this._butNames = new Selralix.Controls.BitmapButton();
@@ -168,9 +168,9 @@ namespace CallZap {
 			this._labelNmbrs = new System.Windows.Forms.Label();
 			this._txtNmbrs = new System.Windows.Forms.TextBox();
 			this._labelNmbrsTrial = new System.Windows.Forms.Label();
-			this._systemtray = new System.Windows.Forms.ContextMenu();
+			this._menuWindow = new System.Windows.Forms.ContextMenu();
 			this._menuitemUnlock = new System.Windows.Forms.MenuItem();
-			this._menuitemInitiateOut = new System.Windows.Forms.MenuItem();
+			this._menuitemExit = new System.Windows.Forms.MenuItem();
 			((System.ComponentModel.ISupportInitialize)(this._portNumber)).BeginInit();
 			this._panelTop.SuspendLayout();
 			this._panelBottom.SuspendLayout();
@@ -207,10 +207,10 @@ namespace CallZap {
 			this._actionUnlockCallZap.Execute += new System.EventHandler(this.OnUnlock);
 			this._actionUnlockCallZap.Update += new System.EventHandler(this.OnUpdateLocked);
 			this._actionExit.Execute += new System.EventHandler(this.OnActionExit);
-			this._actionDonate.Execute += new System.EventHandler(this.OnAddName);
-			this._actionDonate.Update += new System.EventHandler(this.OnUpdateAddName);
-			this._actionInitiateOut.Execute += new System.EventHandler(this.OnAddNmbr);
-			this._actionInitiateOut.Update += new System.EventHandler(this.OnUpdateAddNmbr);
+			this._actionBlockName.Execute += new System.EventHandler(this.OnAddName);
+			this._actionBlockName.Update += new System.EventHandler(this.OnUpdateAddName);
+			this._actionBlockNmbr.Execute += new System.EventHandler(this.OnAddNmbr);
+			this._actionBlockNmbr.Update += new System.EventHandler(this.OnUpdateAddNmbr);
 			this._actions.SetAction(this._butStatus, this._actionShowStatus);
 			this._actions.SetAction(this._butNames, this._actionShowNames);
 			this._actions.SetAction(this._butLog, this._actionShowLog);
@@ -225,9 +225,9 @@ namespace CallZap {
 			this._actions.SetAction(this._checkManualPort, this._actionManualPort);
 			this._actions.SetAction(this._portNumber, this._actionPortNumber);
 			this._actions.SetAction(this._menuitemUnlock, this._actionUnlockCallZap);
-			this._actions.SetAction(this._menuitemInitiateOut, this._actionExit);
-			this._actions.SetAction(this._menuitemBlockName, this._actionDonate);
-			this._actions.SetAction(this._menuitemBlockNmbr, this._actionInitiateOut);
+			this._actions.SetAction(this._menuitemExit, this._actionExit);
+			this._actions.SetAction(this._menuitemBlockName, this._actionBlockName);
+			this._actions.SetAction(this._menuitemBlockNmbr, this._actionBlockNmbr);
 			// 
 			// _panelTop
 			// 
@@ -580,26 +580,26 @@ namespace CallZap {
 			this._labelNmbrsTrial.TabIndex = 2;
 			this._labelNmbrsTrial.Text = "The trial version blocks the first five numbers of the list only.";
 			// 
-			// _systemtray
+			// _menuWindow
 			// 
-			this._systemtray.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
+			this._menuWindow.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this._menuitemUnlock,
-				this._menuitemInitiateOut});
+				this._menuitemExit});
 			// 
 			// _menuitemUnlock
 			// 
 			this._menuitemUnlock.Index = 0;
 			this._menuitemUnlock.Text = "Buy CallZap...";
 			// 
-			// _menuitemInitiateOut
+			// _menuitemExit
 			// 
-			this._menuitemInitiateOut.Index = 1;
-			this._menuitemInitiateOut.Text = "Exit";
+			this._menuitemExit.Index = 1;
+			this._menuitemExit.Text = "Exit";
 			// 
 			// MainForm3
 			// 
 			this.ClientSize = new System.Drawing.Size(560, 432);
-			this.ContextMenu = this._systemtray;
+			this.ContextMenu = this._menuWindow;
 			this.Controls.Add(this._tabControlMain);
 			this.Controls.Add(this._panelBottom);
 			this.Controls.Add(this._panelTop);
@@ -644,10 +644,10 @@ namespace CallZap {
 
 		private void OnClosing(object sender, System.ComponentModel.CancelEventArgs e) {
 			Config.Instance.FrmCallZapMaximized = (this.WindowState == System.Windows.Forms.FormWindowState.Maximized);
-			Config.Instance.FrmCallZapTop = _zoomedRect.Top;
-			Config.Instance.FrmCallZapLeft = _zoomedRect.Left;
-			Config.Instance.FrmCallZapWidth = _zoomedRect.Width;
-			Config.Instance.FrmCallZapHeight = _zoomedRect.Height;
+			Config.Instance.FrmCallZapTop = _normalBounds.Top;
+			Config.Instance.FrmCallZapLeft = _normalBounds.Left;
+			Config.Instance.FrmCallZapWidth = _normalBounds.Width;
+			Config.Instance.FrmCallZapHeight = _normalBounds.Height;
 		}
 
 		public void UpdateCallLog() {
@@ -705,10 +705,10 @@ namespace CallZap {
 
 		private void OnResize(object sender, System.EventArgs e) {
 			if (this.WindowState == System.Windows.Forms.FormWindowState.Normal) {
-				_zoomedRect.X = this.Left;
-				_zoomedRect.Y = this.Top;
-				_zoomedRect.Width = this.ClientSize.Width;
-				_zoomedRect.Height = this.ClientSize.Height;
+				_normalBounds.X = this.Left;
+				_normalBounds.Y = this.Top;
+				_normalBounds.Width = this.ClientSize.Width;
+				_normalBounds.Height = this.ClientSize.Height;
 			}
 		}
 
@@ -719,10 +719,10 @@ namespace CallZap {
 
 		private void OnMove(object sender, System.EventArgs e) {
 			if (this.WindowState == System.Windows.Forms.FormWindowState.Normal) {
-				_zoomedRect.X = this.Left;
-				_zoomedRect.Y = this.Top;
-				_zoomedRect.Width = this.ClientSize.Width;
-				_zoomedRect.Height = this.ClientSize.Height;
+				_normalBounds.X = this.Left;
+				_normalBounds.Y = this.Top;
+				_normalBounds.Width = this.ClientSize.Width;
+				_normalBounds.Height = this.ClientSize.Height;
 			}
 		}
 
