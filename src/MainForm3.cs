@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Collections;
 using System.Diagnostics;
 using System.Drawing;
 using System.ComponentModel;
@@ -630,9 +629,7 @@ namespace CallZap {
 			_txtNames.Lines = Config.Instance.NameList.ToArray();
 			_txtNmbrs.Lines = Config.Instance.NmbrList.ToArray();
 			CallLog.Current.Clip(Config.Instance.CallLogHistory);
-			CallLog callLog = CallLog.Current;
-			CollectionChangedDelegate collectionChangedDelegate=new CollectionChangedDelegate(this.UpdateCallLog);
-			callLog.Change+=collectionChangedDelegate;
+			CallLog.Current.Change += new CollectionChangedDelegate(this.UpdateCallLog);
 			this._controller.StatusChanged += new StatusChangeDelegate(this.OnStatusChange);
 			this.UpdateCallLog();
 			this.OnStatusChange(this._controller.CurrentStatus);
@@ -687,12 +684,12 @@ namespace CallZap {
 			// crude gradient code
 			Color colorOF = Color.FromArgb(130, 170, 255);
 			Color colorON = Color.FromArgb(255, 255, 255);
-			factor = 2.0F * ((float) colorON.R - colorOF.R) / (float) height;
-			float grnfactor = 2.0F * ((float) colorON.G - colorOF.G) / (float) height;
-			float blufactor = 2.0F * ((float) colorON.B - colorOF.B) / (float) height;
-			float red = (float) colorOF.R;
-			float grn = (float) colorOF.G;
-			float blu = (float) colorOF.B;
+			factor = 2.0F * (colorON.R - colorOF.R) / height;
+			float grnfactor = 2.0F * (colorON.G - colorOF.G) / height;
+			float blufactor = 2.0F * (colorON.B - colorOF.B) / height;
+			float red = colorOF.R;
+			float grn = colorOF.G;
+			float blu = colorOF.B;
 			for (int i = 0; i <= height; i = i + 2) {
 				// Create a small rectengle in color and shift to paint the background.
 				using (SolidBrush brush = new SolidBrush(Color.FromArgb((int) red, (int) grn, (int) blu)))
@@ -727,13 +724,13 @@ namespace CallZap {
 		}
 
 		private void UpdateNames(object sender, System.EventArgs e) {
-			((ArrayList) Config.Instance.NameList).Clear();
-			((ArrayList) Config.Instance.NameList).AddRange(_txtNames.Lines);
+			Config.Instance.NameList.Clear();
+			Config.Instance.NameList.AddRange(_txtNames.Lines);
 		}
 
 		private void UpdateNmbrs(object sender, System.EventArgs e) {
-			((ArrayList) Config.Instance.NmbrList).Clear();
-			((ArrayList) Config.Instance.NmbrList).AddRange(_txtNmbrs.Lines);
+			Config.Instance.NmbrList.Clear();
+			Config.Instance.NmbrList.AddRange(_txtNmbrs.Lines);
 		}
 
 		private void OnUnlock(object sender, System.EventArgs e) {
@@ -805,7 +802,7 @@ namespace CallZap {
 		}
 
 		private void OnUpdateShowStatus(object sender, System.EventArgs e) {
-			this._butStatus.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[0]));
+			this._butStatus.ButtonDown = (this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[0]);
 		}
 
 		private void OnShowNames(object sender, System.EventArgs e) {
@@ -813,7 +810,7 @@ namespace CallZap {
 		}
 
 		private void OnUpdateShowNames(object sender, System.EventArgs e) {
-			this._butNames.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[1]));
+			this._butNames.ButtonDown = (this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[1]);
 		}
 
 		private void OnShowLog(object sender, System.EventArgs e) {
@@ -821,7 +818,7 @@ namespace CallZap {
 		}
 
 		private void OnUpdateShowLog(object sender, System.EventArgs e) {
-			this._butLog.ButtonDown = ((this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[2]));
+			this._butLog.ButtonDown = (this._tabControlMain.SelectedTab == this._tabControlMain.TabPages[2]);
 		}
 
 		private void OnSelectDate(object sender, System.EventArgs e) {
