@@ -21,16 +21,16 @@ namespace CallZap
 
 		private NotifyIcon    notifyIcon1;
 		private ContextMenu    contextMenu1;
-		private MenuItem    menuItem1;
-		private MenuItem    menuItem4;
-		private MenuItem    menuItem5;
-		private MenuItem    menuItem6;
-		private MenuItem    menuItem9;
+		private MenuItem    mnuExitSeparator;
+		private MenuItem    mnuEnterCode;
+		private MenuItem    mnuBuy;
+		private MenuItem    mnuExit;
+		private MenuItem    mnuLicenseSeparator;
 		private System.ComponentModel.IContainer components;
 
 		private ActionList m_actionList;	
 		private Action m_actSetup;
-		private Action m_actVisible;
+		private Action m_actBuy;
 		private Action m_actExit;
 
 		public bool stopping = false;
@@ -50,11 +50,11 @@ namespace CallZap
 		private StringList LogMsgs;
 		private bool wasPaused;
 		private int sessionId;
-		private MenuItem menuItem2;
-		private Action actEnable;
-		private MenuItem menuItem3;
+		private MenuItem mnuPause;
+		private Action actPause;
+		private MenuItem mnuUpdate;
 		private Action actUpdate;
-		private MenuItem menuItem7;
+		private MenuItem mnuLoadSeparator;
 		private Status m_Status;
 		public static MainForm2 Instance;
 		private static MainForm3 logForm;
@@ -182,21 +182,21 @@ namespace CallZap
 			this.notifyIcon1 = new System.Windows.Forms.NotifyIcon(this.components);
 			this.contextMenu1 = new System.Windows.Forms.ContextMenu();
 			this.mnuLoad = new System.Windows.Forms.MenuItem();
-			this.menuItem7 = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
-			this.menuItem3 = new System.Windows.Forms.MenuItem();
-			this.menuItem9 = new System.Windows.Forms.MenuItem();
-			this.menuItem4 = new System.Windows.Forms.MenuItem();
-			this.menuItem5 = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
-			this.menuItem6 = new System.Windows.Forms.MenuItem();
+			this.mnuLoadSeparator = new System.Windows.Forms.MenuItem();
+			this.mnuPause = new System.Windows.Forms.MenuItem();
+			this.mnuUpdate = new System.Windows.Forms.MenuItem();
+			this.mnuLicenseSeparator = new System.Windows.Forms.MenuItem();
+			this.mnuEnterCode = new System.Windows.Forms.MenuItem();
+			this.mnuBuy = new System.Windows.Forms.MenuItem();
+			this.mnuExitSeparator = new System.Windows.Forms.MenuItem();
+			this.mnuExit = new System.Windows.Forms.MenuItem();
 			this.taskbarNotifier = new Selralix.Controls.TaskbarNotifier();
 			this.m_actionList = new Selralix.Controls.ActionList(this.components);
 			this.actLog = new Selralix.Controls.Action();
-			this.actEnable = new Selralix.Controls.Action();
+			this.actPause = new Selralix.Controls.Action();
 			this.actUpdate = new Selralix.Controls.Action();
 			this.m_actSetup = new Selralix.Controls.Action();
-			this.m_actVisible = new Selralix.Controls.Action();
+			this.m_actBuy = new Selralix.Controls.Action();
 			this.m_actExit = new Selralix.Controls.Action();
 			// 
 			// notifyIcon1
@@ -211,14 +211,14 @@ namespace CallZap
 			// 
 			this.contextMenu1.MenuItems.AddRange(new System.Windows.Forms.MenuItem[] {
 				this.mnuLoad,
-				this.menuItem7,
-				this.menuItem2,
-				this.menuItem3,
-				this.menuItem9,
-				this.menuItem4,
-				this.menuItem5,
-				this.menuItem1,
-				this.menuItem6});
+				this.mnuLoadSeparator,
+				this.mnuPause,
+				this.mnuUpdate,
+				this.mnuLicenseSeparator,
+				this.mnuEnterCode,
+				this.mnuBuy,
+				this.mnuExitSeparator,
+				this.mnuExit});
 			// 
 			// mnuLoad
 			// 
@@ -226,45 +226,45 @@ namespace CallZap
 			this.mnuLoad.Index = 0;
 			this.mnuLoad.Text = "Open Call Log";
 			// 
-			// menuItem7
+			// mnuLoadSeparator
 			// 
-			this.menuItem7.Index = 1;
-			this.menuItem7.Text = "-";
+			this.mnuLoadSeparator.Index = 1;
+			this.mnuLoadSeparator.Text = "-";
 			// 
-			// menuItem2
+			// mnuPause
 			// 
-			this.menuItem2.Index = 2;
-			this.menuItem2.Text = "Pause";
+			this.mnuPause.Index = 2;
+			this.mnuPause.Text = "Pause";
 			// 
-			// menuItem3
+			// mnuUpdate
 			// 
-			this.menuItem3.Index = 3;
-			this.menuItem3.Text = "Check for Updates";
+			this.mnuUpdate.Index = 3;
+			this.mnuUpdate.Text = "Check for Updates";
 			// 
-			// menuItem9
+			// mnuLicenseSeparator
 			// 
-			this.menuItem9.Index = 4;
-			this.menuItem9.Text = "-";
+			this.mnuLicenseSeparator.Index = 4;
+			this.mnuLicenseSeparator.Text = "-";
 			// 
-			// menuItem4
+			// mnuEnterCode
 			// 
-			this.menuItem4.Index = 5;
-			this.menuItem4.Text = "Enter License Code...";
+			this.mnuEnterCode.Index = 5;
+			this.mnuEnterCode.Text = "Enter License Code...";
 			// 
-			// menuItem5
+			// mnuBuy
 			// 
-			this.menuItem5.Index = 6;
-			this.menuItem5.Text = "Buy Now...";
+			this.mnuBuy.Index = 6;
+			this.mnuBuy.Text = "Buy Now...";
 			// 
-			// menuItem1
+			// mnuExitSeparator
 			// 
-			this.menuItem1.Index = 7;
-			this.menuItem1.Text = "-";
+			this.mnuExitSeparator.Index = 7;
+			this.mnuExitSeparator.Text = "-";
 			// 
-			// menuItem6
+			// mnuExit
 			// 
-			this.menuItem6.Index = 8;
-			this.menuItem6.Text = "Exit";
+			this.mnuExit.Index = 8;
+			this.mnuExit.Text = "Exit";
 			// 
 			// taskbarNotifier
 			// 
@@ -273,20 +273,20 @@ namespace CallZap
 			// actions
 			// 
 			this.actLog.Execute += new System.EventHandler(this.actLog_Execute);
-			this.actEnable.Execute += new System.EventHandler(this.actEnable_Execute);
-			this.actEnable.Update += new System.EventHandler(this.actEnable_Update);
+			this.actPause.Execute += new System.EventHandler(this.actPause_Execute);
+			this.actPause.Update += new System.EventHandler(this.actPause_Update);
 			this.actUpdate.Execute += new System.EventHandler(this.actUpdate_Execute);
 			this.m_actSetup.Execute += new System.EventHandler(this.actSetup_Execute);
 			this.m_actSetup.Update += new System.EventHandler(this.actVisible_Update);
-			this.m_actVisible.Execute += new System.EventHandler(this.actBuy_Execute);
-			this.m_actVisible.Update += new System.EventHandler(this.actVisible_Execute);
+			this.m_actBuy.Execute += new System.EventHandler(this.actBuy_Execute);
+			this.m_actBuy.Update += new System.EventHandler(this.actBuy_Update);
 			this.m_actExit.Execute += new System.EventHandler(this.actExit_Execute);
 			this.m_actionList.SetAction(this.mnuLoad, this.actLog);
-			this.m_actionList.SetAction(this.menuItem2, this.actEnable);
-			this.m_actionList.SetAction(this.menuItem3, this.actUpdate);
-			this.m_actionList.SetAction(this.menuItem4, this.m_actSetup);
-			this.m_actionList.SetAction(this.menuItem5, this.m_actVisible);
-			this.m_actionList.SetAction(this.menuItem6, this.m_actExit);
+			this.m_actionList.SetAction(this.mnuPause, this.actPause);
+			this.m_actionList.SetAction(this.mnuUpdate, this.actUpdate);
+			this.m_actionList.SetAction(this.mnuEnterCode, this.m_actSetup);
+			this.m_actionList.SetAction(this.mnuBuy, this.m_actBuy);
+			this.m_actionList.SetAction(this.mnuExit, this.m_actExit);
 			// 
 			// MainForm2
 			// 
@@ -835,10 +835,10 @@ namespace CallZap
 			}
 		}
 
-		private void actVisible_Execute(object sender, System.EventArgs e)
+		private void actBuy_Update(object sender, System.EventArgs e)
 		{
 			((Action)sender).Visible = IsTrial;
-			menuItem9.Visible = IsTrial;
+			mnuLicenseSeparator.Visible = IsTrial;
 		}
 
 		private void actLog_Execute(object sender, System.EventArgs e)
@@ -850,11 +850,11 @@ namespace CallZap
 		{
 			Application.Exit();
 		}
-		private void actEnable_Execute(object sender, System.EventArgs e)
+		private void actPause_Execute(object sender, System.EventArgs e)
 		{
 			Instance.Paused = !Instance.Paused;
 		}
-		private void actEnable_Update(object sender, System.EventArgs e)
+		private void actPause_Update(object sender, System.EventArgs e)
 		{
 			((Action)sender).Checked = Instance.Paused;
 		}
