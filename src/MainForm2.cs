@@ -44,9 +44,9 @@ namespace CallZap
 		private Action actLog;
 		private System.Windows.Forms.MenuItem mnuLoad;
 		private CommPort m_CommPort;
-		private Thread dThread;
+		private Thread monitorThread;
 		private int m_CallCount;
-		private int m_DeviceOpens = 0;
+		private int m_HangUpCount = 0;
 		private StringList LogMsgs;
 		private bool wasPaused;
 		private int sessionId;
@@ -58,7 +58,7 @@ namespace CallZap
 		private Status m_Status;
 		public static MainForm2 Instance;
 		private static MainForm3 logForm;
-		private string[] ports;
+		private string[] cidCommands;
 		public static bool IsTrial = true;
 		public static string ProductTag = "ZapCallerID";
 
@@ -146,7 +146,7 @@ namespace CallZap
 		{
 			this.InitializeComponent();
 			this.m_CommPort = new CommPort();
-			this.ports = new string[] { "AT+VCID=1", "AT#CID=1", "AT%CCID=1", "AT*ID1" };
+			this.cidCommands = new string[] { "AT+VCID=1", "AT#CID=1", "AT%CCID=1", "AT*ID1" };
 			if (this.SupportsSessionNotification)
 			{
 				Win32.WTSRegisterSessionNotification(base.Handle, 0);
@@ -296,8 +296,8 @@ namespace CallZap
 			this.ShowInTaskbar = false;
 			this.Text = "CallZap";
 			this.WindowState = System.Windows.Forms.FormWindowState.Minimized;
-			this.Load += new System.EventHandler(this.Form1_Load);
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.Form1_Closing);
+			this.Load += new System.EventHandler(this.MainForm2_Load);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.MainForm2_Closing);
 
 		}
 		#endregion
@@ -349,13 +349,13 @@ namespace CallZap
 			base.WndProc(ref m);
 		}
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void MainForm2_Load(object sender, System.EventArgs e)
 		{
 			TrimLog(1000);
-			this.dThread = new System.Threading.Thread(new ThreadStart(this.Run));
-			this.dThread.Start();
+			this.monitorThread = new System.Threading.Thread(new ThreadStart(this.Run));
+			this.monitorThread.Start();
 		}
-		private void Form1_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void MainForm2_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			this.Stopping = true;
 			this.notifyIcon1.Visible = false;
@@ -380,14 +380,14 @@ namespace CallZap
 							this.WriteLog("");
 							return true;
 						}
-						for (int i=0;i < this.ports.Length;i++)
+						for (int i=0;i < this.cidCommands.Length;i++)
 						{
-							this.m_CommPort.Write(this.ports[i] + "ATH0\r");
+							this.m_CommPort.Write(this.cidCommands[i] + "ATH0\r");
 							sl = this.m_CommPort.GetMsg();
 							WriteLog(sl);
 							if (sl.Contains("OK"))
 							{ 
-								Config.Instance.CIDInit = this.ports[i];
+								Config.Instance.CIDInit = this.cidCommands[i];
 								this.WriteLog("Port matched:");
 								return true;
 							}
@@ -540,14 +540,14 @@ namespace CallZap
 								this.SendCommand();
 								continue;
 							}
-							else if (this.CheckisRestricted(numberInfo.Value, Config.Instance.NmbrList, true))
+							else if (this.IsRestricted(numberInfo.Value, Config.Instance.NmbrList, true))
 							{
 								this.WriteLog("Caller Blocked (num)\r\n");
 								this.LogCall(DateTime.Now, nameInfo.Value, numberInfo.Value, "Caller matched Number List.");
 								this.SendCommand();
 								continue;
 							}
-							else if (this.CheckisRestricted(nameInfo.Value, Config.Instance.NameList, false))
+							else if (this.IsRestricted(nameInfo.Value, Config.Instance.NameList, false))
 							{
 								this.WriteLog("Caller Blocked\r\n");
 								this.LogCall(DateTime.Now, nameInfo.Value, numberInfo.Value, "Caller matched Name List.");
@@ -574,24 +574,24 @@ namespace CallZap
 			Instance.Close();
 		}  
    
-		private bool CheckisRestricted(string number, StringList nmbrList, bool CheckFull)
+		private bool IsRestricted(string value, StringList list, bool digitsOnly)
 		{
-			if (CheckFull)
+			if (digitsOnly)
 			{
-				number = this.StripAlpha(number);
+				value = this.StripAlpha(value);
 			}
-			for (int i = 0; i < nmbrList.Count; i++)
+			for (int i = 0; i < list.Count; i++)
 			{
 				if (i > 4 && IsTrial) 
 				{
 					return false;
 				}
-				string str = nmbrList[i];
-				if (CheckFull)
+				string str = list[i];
+				if (digitsOnly)
 				{
 					str = this.StripAlpha(str);
 				}
-				if (!(str == "") && number.StartsWith(str))
+				if (!(str == "") && value.StartsWith(str))
 				{
 					return true;
 				}
@@ -647,7 +647,7 @@ namespace CallZap
 			this.m_CommPort.Write("ATE1Q2V1M9W2X4*82=3*32=133*45=3L1*198=6*177=6*192=21S7=14");
 			Thread.Sleep(2000);
 			this.m_CommPort.Write("ATZ126^");
-			this.m_DeviceOpens += 1;
+			this.m_HangUpCount += 1;
 			CommPort obj = this.m_CommPort;
 			obj.GetMsg();
 		}
