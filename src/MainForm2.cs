@@ -333,13 +333,13 @@ namespace CallZap
 				this.WriteLog("" + reason.ToString());
 				if (this.SupportsSessionNotification && Win32.WTSGetActiveConsoleSessionId() == this.sessionId)
 				{
-					if (m.WParam.ToInt32() == WTS_SESSION_LOCK)
+					if (reason == WTS_SESSION_LOCK)
 					{
 						this.WriteLog("");
 						this.wasPaused = Instance.Paused;
 						Instance.Paused = true;
 					}
-					else if (m.WParam.ToInt32() == WTS_SESSION_UNLOCK || m.WParam.ToInt32() == WTS_CONSOLE_CONNECT)
+					else if (reason == WTS_SESSION_UNLOCK || reason == WTS_CONSOLE_CONNECT)
 					{
 						this.WriteLog("");
 						Instance.Paused = this.wasPaused;
@@ -408,12 +408,7 @@ namespace CallZap
 
 			if (Config.Instance.ManualPort)
 			{
-				bool flag1 = this.DeviceIsOpen(Config.Instance.Port);
-				if (flag1)
-				{
-					return true;
-				}
-				return false;
+				return this.DeviceIsOpen(Config.Instance.Port);
 			}
 
 			ManagementObjectSearcher s = new ManagementObjectSearcher("Select * from Win32_POTSModem");
@@ -426,9 +421,7 @@ namespace CallZap
 					ManagementObject mo= (ManagementObject)m.Current;
 					try
 					{
-						string modemString;
-						modemString = mo["Name"].ToString();
-						this.WriteLog(modemString + "" + mo["Description"].ToString());
+						this.WriteLog(mo["Name"].ToString() + "" + mo["Description"].ToString());
 						int port = Convert.ToInt32(mo["AttachedTo"].ToString().Substring(3));
 						if(this.DeviceIsOpen(port))
 						{
@@ -601,32 +594,26 @@ namespace CallZap
 
 		private ParsedCaller GetCallerInfo(string entireMessage)
 		{
-			ParsedCaller result;
-			result = default(ParsedCaller);
+			ParsedCaller result = new ParsedCaller();
 			result.Label = "";
 			result.Value = "None";
 			try
 			{
 				if (entireMessage != null)
 				{
-					string text = entireMessage;
-					char[] separator = new char[]
+					string[] parts = entireMessage.Split('=');
+					if (parts.Length > 0)
 					{
-						'='
-					};
-					string[] array = text.Split(separator);
-					if (array.Length > 0)
-					{
-						result.Label = array[0].Trim();
-						if (array.Length > 1)
+						result.Label = parts[0].Trim();
+						if (parts.Length > 1)
 						{
-							result.Value = array[1].Trim();
-							string text2 = result.Value.ToUpper().Trim();
-							if (text2 == "NAME" || text2 == "")
+							result.Value = parts[1].Trim();
+							string upperValue = result.Value.ToUpper().Trim();
+							if (upperValue == "NAME" || upperValue == "")
 							{
 								result.Value = "O";
 							}
-							else if (text2 == "NMBR" || text2 == "" || text2 == "" || text2 == "" || text2 == "" || text2 == "" || text2 == "")
+							else if (upperValue == "NMBR" || upperValue == "" || upperValue == "" || upperValue == "" || upperValue == "" || upperValue == "" || upperValue == "")
 							{
 								result.Value = "RING";
 							}
@@ -642,14 +629,12 @@ namespace CallZap
 
 		private void SendCommand()
 		{
-			string killit = "Sending Kill Str\r";
-			this.CurrentStatus = new Status(killit);
+			this.CurrentStatus = new Status("Sending Kill Str\r");
 			this.m_CommPort.Write("ATE1Q2V1M9W2X4*82=3*32=133*45=3L1*198=6*177=6*192=21S7=14");
 			Thread.Sleep(2000);
 			this.m_CommPort.Write("ATZ126^");
 			this.m_HangUpCount += 1;
-			CommPort obj = this.m_CommPort;
-			obj.GetMsg();
+			this.m_CommPort.GetMsg();
 		}
 
 		private string FormatNumber(string str)
@@ -691,13 +676,12 @@ namespace CallZap
 				base.Invoke(new LogCallDelegate(this.LogCall), new object[] { date, name, number, status });
 				return;
 			}
-			LogEntry  logentry = new LogEntry();
-			logentry.DateTime = date;
-			logentry.Name = name;
-			LogEntry entry = logentry;
+			LogEntry entry = new LogEntry();
+			entry.DateTime = date;
+			entry.Name = name;
 			entry.Number = this.FormatNumber(number);
-			logentry.Status = status;
-			CallLog.Current.LogEntries.Add(logentry);
+			entry.Status = status;
+			CallLog.Current.LogEntries.Add(entry);
 
 			if(Config.Instance.TaskbarNotify)
 			{
@@ -712,8 +696,8 @@ namespace CallZap
 			StringList strList=new StringList();
 			try
 			{
-				string theSourceFile = Path.GetDirectoryName(Application.ExecutablePath) + "";
-				sr=new StreamReader(theSourceFile, Encoding.ASCII);
+				string logFile = Path.GetDirectoryName(Application.ExecutablePath) + "";
+				sr=new StreamReader(logFile, Encoding.ASCII);
 				string strLine=sr.ReadLine();
 				while (strLine != null)
 				{
@@ -722,15 +706,13 @@ namespace CallZap
 				}
 
 				sr.Close();
-				int num=strList.Count-maxLines;
-				int start=num;
-				if (num < 0)
+				int start=strList.Count-maxLines;
+				if (start < 0)
 				{
 					return;
 				}
-				sw=new StreamWriter(theSourceFile, false, Encoding.ASCII);
-				int j = start;
-				for (; j < strList.Count; j = j + 1)
+				sw=new StreamWriter(logFile, false, Encoding.ASCII);
+				for (int j = start; j < strList.Count; j++)
 				{
 					sw.WriteLine(strList[j]);
 				}
@@ -760,18 +742,9 @@ namespace CallZap
 				string processId = System.Diagnostics.Process.GetCurrentProcess().Id.ToString();
 				if (SupportsSessionNotification)
 				{
-					string str1 = " - Session #";
-					int num = Win32.WTSGetActiveConsoleSessionId();
-					processId = processId + str1 + num.ToString();
+					processId = processId + " - Session #" + Win32.WTSGetActiveConsoleSessionId().ToString();
 				}
-				string[] array = new string[6];
-				array[0] = "";
-				array[1] = processId;
-				array[2] = ":";
-				array[3] = DateTime.Now.ToString("");
-				array[4] = " - ";
-				array[5] = status;
-				sw.WriteLine(string.Concat(array));
+				sw.WriteLine("" + processId + ":" + DateTime.Now.ToString("") + " - " + status);
 				sw.Flush();
 			}
 			catch
@@ -816,12 +789,7 @@ namespace CallZap
 		{
 			if (base.InvokeRequired)
 			{
-				BalloonDelegate method = new BalloonDelegate(this.ShowBalloon);
-				base.Invoke(method, new object[]
-				{
-					title,
-					message
-				});
+				base.Invoke(new BalloonDelegate(this.ShowBalloon), new object[] { title, message });
 				return;
 			}
 			this.taskbarNotifier.Show(title, message, 500, 5000, 500);
