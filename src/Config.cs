@@ -131,10 +131,10 @@ namespace CallZap
 		[XmlElement()]
 		public bool BlockUnknown
 		{
-			get{	return _Block; }
-			set{	_Block = value; }
+			get{	return _BlockUnknown; }
+			set{	_BlockUnknown = value; }
 		}
-		private bool _Block = true;
+		private bool _BlockUnknown = true;
 
 		/// <summary>
 		/// Should incoming calls from numbers in the private list be blocked?
